@@ -37,7 +37,7 @@ namespace FuzzyMath
             FuzzyNumber number = Scale.Values[Index].Number;
             Interval kernel = number.Kernel;
             Interval supp = number.Support;
-            if (number.MembershipFunction==MembershipFunctionType.Piecewise) {
+            if (number.MembershipFunction==MembershipFunctionType.Linear) {
                 if (number.GetLinearFuzzyNumber().IsLinearTriangular())
                 {   // trimf
                     // A triangle needs only the support ends and one peak, taken from the kernel
