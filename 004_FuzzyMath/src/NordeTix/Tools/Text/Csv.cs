@@ -1,6 +1,6 @@
 /*
- * Writes delimited text lines to a file and quotes only the fields that need it; a separate
- * exception type is declared for CSV reading.
+ * Writes delimited text lines to a file and quotes only the fields that need it; reads them
+ * back with CSVReader, which throws its own exception type.
  */
 using System;
 using System.IO;
@@ -16,6 +16,77 @@ namespace NordeTix.Tools.Text
 	{
 		public CSVReaderException(string message) : base(message)
 		{
+		}
+	}
+
+	/// <summary>
+	/// Reads delimited text lines from a file; quoted fields may hold the separator, doubled quotes
+	/// and line breaks, as CsvWriter writes them.
+	/// </summary>
+	public class CSVReader : IDisposable
+	{
+		/// <summary>
+		/// Character separating the fields of a line.
+		/// </summary>
+		public char Separator = ';';
+
+		private StreamReader stream;
+
+		/// <summary>
+		/// Opens the file; the encoding is taken from its byte order mark, else the system default.
+		/// </summary>
+		public CSVReader(string fileName)
+		{
+			stream = new StreamReader(fileName, Encoding.Default, true);
+		}
+
+		/// <summary>
+		/// Returns the fields of the next line, an empty array for a blank line and null at the end
+		/// of the file.
+		/// </summary>
+		public string[] GetCSVLine()
+		{
+			string line = stream.ReadLine();
+			if (line == null) return null;
+			if (line.Length == 0) return new string[0];
+
+			System.Collections.Generic.List<string> fields = new System.Collections.Generic.List<string>();
+			StringBuilder field = new StringBuilder();
+			bool quoted = false;
+			int i = 0;
+			while (true)
+			{
+				if (i == line.Length)
+				{
+					if (!quoted) break;
+					// A quoted field goes on over the line break.
+					line = stream.ReadLine();
+					if (line == null) throw new CSVReaderException("Unexpected end of file in a quoted field.");
+					field.Append("\r\n");
+					i = 0;
+					continue;
+				}
+				char c = line[i++];
+				if (quoted)
+				{
+					if (c != '"') field.Append(c);
+					else if (i < line.Length && line[i] == '"') { field.Append('"'); i++; }
+					else quoted = false;
+				}
+				else if (c == '"') quoted = true;
+				else if (c == Separator) { fields.Add(field.ToString()); field.Length = 0; }
+				else field.Append(c);
+			}
+			fields.Add(field.ToString());
+			return fields.ToArray();
+		}
+
+		/// <summary>
+		/// Closes the file.
+		/// </summary>
+		public void Dispose()
+		{
+			stream.Close();
 		}
 	}
 	
