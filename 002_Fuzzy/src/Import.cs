@@ -259,7 +259,7 @@ namespace Fuzzy
 				FirstValue = Value.Substring(0, Value.IndexOf('-'));
 				SecondValue = Value.Substring(Value.IndexOf('-') + 1);
 
-				return LinguisticAproximationType.FromTo;
+				return LinguisticAproximationType.Extended;
 			}
 
 			if (Value.Contains("/"))
@@ -267,13 +267,13 @@ namespace Fuzzy
 				FirstValue = Value.Substring(0, Value.IndexOf('/'));
 				SecondValue = Value.Substring(Value.IndexOf('/') + 1);
 
-				return LinguisticAproximationType.Between;
+				return LinguisticAproximationType.Sugeno;
 			}
 
 			// A single value fills both outputs so callers can parse two values in every case.
 			FirstValue = Value;
 			SecondValue = Value;
-			return LinguisticAproximationType.ConstantNumber;
+			return LinguisticAproximationType.Simple;
 		}
 
 		LinearFuzzyNumber ValuesToFuzzyNumber(LinguisticAproximationType ScaleType, string FirstValue, string SecondValue, FuzzyScale Scale)
@@ -287,9 +287,9 @@ namespace Fuzzy
 
 			switch (ScaleType)
 			{
-				case LinguisticAproximationType.ConstantNumber: return first;
-				case LinguisticAproximationType.FromTo: return nf.MakeFromTo(first, second);
-				case LinguisticAproximationType.Between: return nf.MakeBetweenNumber(first, second);
+				case LinguisticAproximationType.Simple: return first;
+				case LinguisticAproximationType.Extended: return nf.MakeFromTo(first, second);
+				case LinguisticAproximationType.Sugeno: return nf.MakeBetweenNumber(first, second);
 			}
 
 			return first;
@@ -368,7 +368,7 @@ namespace Fuzzy
 						}
 						else
 						{
-							LinguisticAproximationType scaletype = LinguisticAproximationType.ConstantNumber;
+							LinguisticAproximationType scaletype = LinguisticAproximationType.Simple;
 							FuzzyNumber number = FuzzyNumber.Unknown;
 
 							if (index == -1) 
@@ -377,7 +377,7 @@ namespace Fuzzy
 							{
 								// Criteria of type Real always take a plain fuzzy number, whatever
 								// the radio choice says.
-								if (radioValueIsFuzzyNumber.Checked || all[j].Type == CriteriaType.Real)
+								if (radioValueIsFuzzyNumber.Checked || all[j].Type == CriteriaType.Quantitative)
 								{
 									//FormatException přichází pouze z FuzzyNumber.Parse
 									//ApplicationException z Fuzzy.IsCorrect

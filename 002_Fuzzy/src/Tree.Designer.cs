@@ -1219,6 +1219,8 @@ namespace Fuzzy
             this.alternativesListEditor1.EditAlternativeRequested += new FuzzyComponents.AlternativesListEditor.EditAlternativeRequestedDelegate(this.EditAlternativeRequested);
             this.alternativesListEditor1.AlternativeListModified += new FuzzyComponents.AlternativesListEditor.AlternativeListModifiedDelegate(this.alternativesListEditor1_AlternativeListModified);
             this.alternativesListEditor1.OpenFileRequested += new FuzzyComponents.AlternativesListEditor.OpenFileRequestedDelegate(this.alternativesListEditor1_OpenFileRequested);
+            this.alternativesListEditor1.WaitingOperationStarted += new FuzzyComponents.AlternativesListEditor.WaitingOperationStartedDelegate(this.StartWaitingOperation);
+            this.alternativesListEditor1.WaitingOperationEnded += new FuzzyComponents.AlternativesListEditor.WaitingOperationEndedDelegate(this.EndWaitingOperation);
             // 
             // saveFileDialog2
             // 

@@ -606,7 +606,7 @@ namespace Fuzzy
             {
                 if (EditedNode.Parent == null)
                 {
-                    if (EditedNode.GoalTree.ResultType == GoalTree.ResultTypes.Crisp)
+                    if (EditedNode.GoalTree.ResultType == GoalTree.ResultTypes.Classification)
                     {
                         isFuzzyPanelEnabled = false;
                     }
@@ -722,7 +722,7 @@ namespace Fuzzy
             // scale.
             if (EditedNode is FuzzyMath.CriteriaNode)
             {
-                if (((CriteriaNode)EditedNode).Type == CriteriaType.Fuzzy)
+                if (((CriteriaNode)EditedNode).Type == CriteriaType.Qualitative)
                 {
                     criteriaNodeEditor.ReloadCriteria();
                 }
@@ -1440,7 +1440,7 @@ namespace Fuzzy
             {
                 HasUnsavedChanges = true;
                 // Name-only tree changes do not invalidate any evaluation.
-                if (ChangeType != GoalTreeEditor.TreeChangeType.Name) AllAlternativesAreInvalid = true;
+                if (ChangeType != GoalTreeEditor.TreeChangeType.NodeRenamed) AllAlternativesAreInvalid = true;
             }
         }
         private void tb_alternativeName_TextChanged(object sender, EventArgs e)
@@ -1722,7 +1722,7 @@ namespace Fuzzy
             }
             else if (sender == extendedToolStripMenuItem)
             {
-                    EditedNode.AproximationType = LinguisticAproximationType.Extendet;
+                    EditedNode.AproximationType = LinguisticAproximationType.Extended;
             }
             else
             {
@@ -1733,7 +1733,7 @@ namespace Fuzzy
                 ScaleTypeChanged(sender, e);
                 if (EditedNode is CriteriaNode)
                 {
-                    if (((CriteriaNode)EditedNode).Type == CriteriaType.Fuzzy)
+                    if (((CriteriaNode)EditedNode).Type == CriteriaType.Qualitative)
                     {
                         criteriaNodeEditor.ReloadCriteria();
                     }
@@ -1755,7 +1755,7 @@ namespace Fuzzy
                 HasUnsavedChanges = true;
                 if (EditedNode is CriteriaNode)
                 {
-                    if (((CriteriaNode)EditedNode).Type == CriteriaType.Fuzzy)
+                    if (((CriteriaNode)EditedNode).Type == CriteriaType.Qualitative)
                     {
                         SelectedAlternativeIsInvalid = true;
                     }
@@ -1771,7 +1771,7 @@ namespace Fuzzy
         {
             if (EditedNode == null) return;
             this.simpleToolStripMenuItem.Checked = (EditedNode.AproximationType == LinguisticAproximationType.Simple);
-            this.extendedToolStripMenuItem.Checked = (EditedNode.AproximationType == LinguisticAproximationType.Extendet);
+            this.extendedToolStripMenuItem.Checked = (EditedNode.AproximationType == LinguisticAproximationType.Extended);
             this.sugenoToolStripMenuItem.Checked = (EditedNode.AproximationType == LinguisticAproximationType.Sugeno);
 
         }
@@ -1806,7 +1806,7 @@ namespace Fuzzy
         {
             FuzzyNumber valueToExport = criteriaIdValue.Value;
 
-            if ((criteria.Type == CriteriaType.Crisp) || (exportForm.radioFormatFuzzyNumber.Checked))
+            if ((criteria.Type == CriteriaType.Quantitative) || (exportForm.radioFormatFuzzyNumber.Checked))
             {
                 return valueToExport.ToStringSimpleFormat();
             }
@@ -1841,7 +1841,7 @@ namespace Fuzzy
              // uses "/", and simple gives only the first item.
              switch (criteriaIdValue.ScaleType)
                 {
-                    case LinguisticAproximationType.Extendet:
+                    case LinguisticAproximationType.Extended:
                         res = from + "-" + to;
                         break;
                     case LinguisticAproximationType.Sugeno:
@@ -2291,8 +2291,8 @@ namespace Fuzzy
         {
             if (EditedNode == null) return;
             LinguisticApproximationDetailsForm details = new LinguisticApproximationDetailsForm();
-            // The details dialog always uses the Euclidean distance, whatever the node's settings.
-            details.LoadApproximationDetails(EditedNode.GetValue(), EditedNode.FuzzyScale, EditedNode.AproximationType,  FuzzyMath.FuzzyDistanceMethodType.Euclid, EditedNode.Name);
+            // The details dialog always uses the distance of fuzzy numbers, whatever the node's settings.
+            details.LoadApproximationDetails(EditedNode.GetValue(), EditedNode.FuzzyScale, EditedNode.AproximationType,  FuzzyMath.FuzzyDistanceMethodType.DistanceOfFuzzyNumbers, EditedNode.Name);
             details.ShowDialog();
         }
 
