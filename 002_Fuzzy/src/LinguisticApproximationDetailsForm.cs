@@ -34,7 +34,7 @@ namespace Fuzzy
             LinguisticApproximationDetails details = approx.ComputeWithDetails(AproximationType);
 
             this.Text = "Linguistic approximation - " + NodeName;
-            labelInfo.Text = "Approximation: " + AproximationType.ToString() + ", measure: " + DistanceMethod.ToString()
+            labelInfo.Text = "Approximation: " + AproximationType.ToString() + "\nMeasure: " + DistanceMethod.ToString()
                 + (details.MaximizeMeasureValue ? " (the larger the better)" : " (the smaller the better)");
 
             details.PossibleLinguisticDescriptions.Sort(delegate(LinguisticApproximationDetail a, LinguisticApproximationDetail b)
@@ -65,7 +65,7 @@ namespace Fuzzy
             // 
             this.labelInfo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.labelInfo.Location = new Point(12, 9);
-            this.labelInfo.Size = new Size(400, 20);
+            this.labelInfo.Size = new Size(400, 30);
             // 
             // listViewDetails
             // 
@@ -78,8 +78,8 @@ namespace Fuzzy
             this.listViewDetails.Columns.AddRange(new ColumnHeader[] { this.columnDescription, this.columnMeasure });
             this.listViewDetails.FullRowSelect = true;
             this.listViewDetails.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-            this.listViewDetails.Location = new Point(12, 32);
-            this.listViewDetails.Size = new Size(400, 260);
+            this.listViewDetails.Location = new Point(12, 42);
+            this.listViewDetails.Size = new Size(400, 250);
             this.listViewDetails.TabIndex = 0;
             this.listViewDetails.View = View.Details;
             // 
