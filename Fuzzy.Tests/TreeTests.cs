@@ -58,6 +58,7 @@ namespace Fuzzy.Tests
         CriteriaNode AddCriterion(string name)
         {
             Call(tree, "AddNode", tree, EventArgs.Empty);
+            Get<TreeView>(Get<FuzzyComponents.GoalTreeEditor>(tree, "goalTreeEditor1"), "_TreeView").SelectedNode.EndEdit(false);
             Application.DoEvents();
             FuzzyMath.NodeTypeEditor chooser = Get<FuzzyMath.NodeTypeEditor>(tree, "nodeTypeEditor");
             Get<Button>(chooser, "buttonQuantitativeCriteria").PerformClick();
@@ -72,32 +73,42 @@ namespace Fuzzy.Tests
         /// </summary>
         static void Answering(Action action, params string[] files)
         {
-            int next = 0;
-            bool importStarted = false;
+            Timer timer = StartAnswering(new System.Collections.Generic.Queue<string>(files));
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>
+        /// A timer does not tick again while its handler waits in a dialog, so the wizard's own
+        /// file dialog is answered by a second timer.
+        /// </summary>
+        static Timer StartAnswering(System.Collections.Generic.Queue<string> files)
+        {
             Timer timer = new Timer();
             timer.Interval = 200;
             timer.Tick += delegate
             {
                 Form top = Application.OpenForms[Application.OpenForms.Count - 1];
-                if (top is Import && !importStarted)
+                if (top is Import && top.Tag == null)
                 {
-                    importStarted = true;
+                    top.Tag = "answered";
+                    Timer inner = StartAnswering(files);
                     Call(top, "button1_Click", top, EventArgs.Empty);
                     Call(top, "button2_Click", top, EventArgs.Empty);
+                    inner.Stop();
                     top.Close();
                 }
-                else if (top.GetType().Name == "DialogForm" && next < files.Length)
+                else if (top.GetType().Name == "DialogForm" && files.Count > 0)
                 {
-                    string file = files[next++];
+                    string file = files.Dequeue();
                     foreach (Control c in top.Controls)
-                        if (c is ComboBox && c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = file;
+                        if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle != ComboBoxStyle.DropDownList) c.Text = file;
                     foreach (Control c in top.Controls)
                         if (c is Button && (c.Text == "Save" || c.Text == "Open")) ((Button)c).PerformClick();
                 }
             };
             timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
+            return timer;
         }
 
         [Fact]
