@@ -337,6 +337,7 @@ namespace FuzzyComponents
             resources.ApplyResources(this.buttonNormalizeFixed, "buttonNormalizeFixed");
             this.buttonNormalizeFixed.Name = "buttonNormalizeFixed";
             this.buttonNormalizeFixed.UseVisualStyleBackColor = true;
+            this.buttonNormalizeFixed.Click += new System.EventHandler(this.NormalizeWeights);
             // 
             // labelFixedWeightsArentNormalized
             // 
