@@ -40,7 +40,7 @@ namespace FuzzyComponents
 		{
 			// The plot axis covers the node's full min to max range, not only the span of the
 			// fuzzy numbers.
-			fuzzyFunctionPanel1.Universe = new Interval(Node.MinValue, Node.MaxValue);
+			fuzzyFunctionPanel1.Universe = new Interval((double)Node.MinValue, (double)Node.MaxValue);
 			fuzzyFunctionPanel1.Input = Node.Value.GetLinearFuzzyNumber();
 			fuzzyFunctionPanel1.Function = Node.Function.GetLinearFuzzyNumber();
 			LinearFuzzyNumber rslt = Node.GetValue();

@@ -1326,7 +1326,7 @@ namespace FuzzyComponents
 			// membershipFunctionComboBox1
 			// 
 			resources.ApplyResources(this.membershipFunctionComboBox1, "membershipFunctionComboBox1");
-			this.membershipFunctionComboBox1.MembershipFunction = FuzzyMath.MembershipFunctionType.TrapezoidalMembershipFunction;
+			this.membershipFunctionComboBox1.MembershipFunction = FuzzyMath.MembershipFunctionType.Linear;
 			this.membershipFunctionComboBox1.Name = "membershipFunctionComboBox1";
 			this.membershipFunctionComboBox1.TextIdent = 35;
 			this.membershipFunctionComboBox1.MembershipFunctionChanged += new System.EventHandler(this.QuantitativeNodeChanged);
@@ -1335,7 +1335,7 @@ namespace FuzzyComponents
 			// 
 			resources.ApplyResources(this.textBoxCriteriaFunction, "textBoxCriteriaFunction");
 			this.textBoxCriteriaFunction.AllowNegativeNumbers = true;
-			this.textBoxCriteriaFunction.MembershipFunction = FuzzyMath.MembershipFunctionType.TrapezoidalMembershipFunction;
+			this.textBoxCriteriaFunction.MembershipFunction = FuzzyMath.MembershipFunctionType.Linear;
 			this.textBoxCriteriaFunction.Name = "textBoxCriteriaFunction";
 			this.textBoxCriteriaFunction.ReadOnly = false;
 			this.textBoxCriteriaFunction.ShowMembershipFunctionDropDown = false;
@@ -1347,7 +1347,7 @@ namespace FuzzyComponents
 			// 
 			resources.ApplyResources(this.fuzzyBoxValue, "fuzzyBoxValue");
 			this.fuzzyBoxValue.AllowNegativeNumbers = true;
-			this.fuzzyBoxValue.MembershipFunction = FuzzyMath.MembershipFunctionType.TrapezoidalMembershipFunction;
+			this.fuzzyBoxValue.MembershipFunction = FuzzyMath.MembershipFunctionType.Linear;
 			this.fuzzyBoxValue.Name = "fuzzyBoxValue";
 			this.fuzzyBoxValue.ReadOnly = false;
 			this.fuzzyBoxValue.ShowMembershipFunctionDropDown = true;

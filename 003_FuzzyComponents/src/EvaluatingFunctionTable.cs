@@ -224,12 +224,12 @@ namespace FuzzyComponents
             cachedCharacteristics = GetCachedCharacteristics(cachedEvaluations);
             for (int i = 0; i < firstCriterionNewEvaluations.Length; i++)
             {
-                // Headers are rounded to Settings.RoundToForMathOperations digits and left blank
+                // Headers are rounded to FuzzyMath.Settings.RoundToForMathOperations digits and left blank
                 // for an unused axis.
-                dataGridEvaluations.Rows[i].HeaderCell.Value = firstCriterionSelected ? Math.Round(firstCriterionNewEvaluations[i], Settings.RoundToForMathOperations).ToString() : "";
+                dataGridEvaluations.Rows[i].HeaderCell.Value = firstCriterionSelected ? Math.Round(firstCriterionNewEvaluations[i], FuzzyMath.Settings.RoundToForMathOperations).ToString() : "";
                 for (int j = 0; j < secondCriterionNewEvaluations.Length; j++)
                 {
-                    dataGridEvaluations.Columns[j].HeaderText = secondCriterionSelected ? Math.Round(secondCriterionNewEvaluations[j], Settings.RoundToForMathOperations).ToString() : "";
+                    dataGridEvaluations.Columns[j].HeaderText = secondCriterionSelected ? Math.Round(secondCriterionNewEvaluations[j], FuzzyMath.Settings.RoundToForMathOperations).ToString() : "";
                     dataGridEvaluations.Columns[j].SortMode = DataGridViewColumnSortMode.NotSortable;
                     // In this mode cachedCharacteristics holds only zeros, so the text comes from
                     // the fuzzy numbers themselves.
@@ -282,7 +282,7 @@ namespace FuzzyComponents
             }
             else
             {
-                return Math.Round(GetFuzzyNumberCharacteristicToBeDisplayedAsNumber(Evaluation), Settings.RoundToForMathOperations).ToString();
+                return Math.Round(GetFuzzyNumberCharacteristicToBeDisplayedAsNumber(Evaluation), FuzzyMath.Settings.RoundToForMathOperations).ToString();
             }
         }
 
@@ -294,7 +294,7 @@ namespace FuzzyComponents
             }
             else
             {
-                return Math.Round(GetFuzzyNumberCharacteristicToBeDisplayedAsNumber(Evaluation), Settings.RoundToForMathOperations);
+                return Math.Round(GetFuzzyNumberCharacteristicToBeDisplayedAsNumber(Evaluation), FuzzyMath.Settings.RoundToForMathOperations);
             }
         }
 

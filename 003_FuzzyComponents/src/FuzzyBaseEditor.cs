@@ -856,11 +856,11 @@ namespace FuzzyComponents
             {
                 this.comboBoxInferenceType.SelectedIndex = 0;
             }
-            else if (this.EditedNode.inferenceType == FuzzyInferenceType.TakagiSugenoKangLinear)
+            else if (this.EditedNode.inferenceType == FuzzyInferenceType.Sugeno)
             {
                 this.comboBoxInferenceType.SelectedIndex = 1;
             }
-            else if (this.EditedNode.inferenceType == FuzzyInferenceType.TakagiSugenoWOWA)
+            else if (this.EditedNode.inferenceType == FuzzyInferenceType.SugenoWOWA)
             {
                 this.comboBoxInferenceType.SelectedIndex = 2;
             }
@@ -1498,7 +1498,7 @@ namespace FuzzyComponents
             else if (((ComboBox)sender).SelectedIndex == 1)
             {
                 buttonEditWeights.Visible = false;
-                OnInferenceTypeChanged(this, FuzzyInferenceType.TakagiSugenoKangLinear);
+                OnInferenceTypeChanged(this, FuzzyInferenceType.Sugeno);
                 OnChangesToSave(this, null);
             }
             else if (((ComboBox)sender).SelectedIndex == 2)
@@ -1512,7 +1512,7 @@ namespace FuzzyComponents
                 }
                 buttonEditWeights.Visible = true;
 
-                OnInferenceTypeChanged(this, FuzzyInferenceType.TakagiSugenoWOWA);
+                OnInferenceTypeChanged(this, FuzzyInferenceType.SugenoWOWA);
                 OnChangesToSave(this, null);
             }
             else if (((ComboBox)sender).SelectedIndex == 3)
@@ -1867,12 +1867,12 @@ namespace FuzzyComponents
                 updateMamdani();
             }
                 
-            else if (this.EditedNode.inferenceType == FuzzyInferenceType.TakagiSugenoKangLinear)
+            else if (this.EditedNode.inferenceType == FuzzyInferenceType.Sugeno)
             {
                 updateSugeno();
             }
                 
-            else if (this.EditedNode.inferenceType == FuzzyInferenceType.TakagiSugenoWOWA)
+            else if (this.EditedNode.inferenceType == FuzzyInferenceType.SugenoWOWA)
             {
                 updateSugenoWOWA();
             }

@@ -57,10 +57,10 @@ namespace FuzzyComponents
         {
             #region Load from IF -> THEN node
             
-            // Index 0 stands for every AND method other than Max; on save it becomes Min.
+            // Index 0 stands for every AND method other than Product; on save it becomes Min.
             comboAndMethod.SelectedIndex = 0;
             
-            if (EditedNode.AndMethod == FuzzyMath.InferenceAlghorithm.AndMethods.Max)
+            if (EditedNode.AndMethod == FuzzyMath.InferenceAlghorithm.AndMethods.Product)
             {
                 comboAndMethod.SelectedIndex = 1;
             }
@@ -75,9 +75,9 @@ namespace FuzzyComponents
             fuzzyComboElseValue.FuzzyScale = EditedNode.FuzzyScale;
             fuzzyComboElseValue.SelectedFuzzyNumber = EditedNode.BaseRules.ElseValue;
            
-            // Index 1 is SetValueOnly and index 0 covers every other type; on save index 0 becomes
-            // IfThenElse.
-            if (EditedNode.BaseRules.ElseValueType == FuzzyBaseElseType.SetValueOnly)
+            // Index 1 is NoHitOnly and index 0 covers every other type; on save index 0 becomes
+            // ElseRule.
+            if (EditedNode.BaseRules.ElseValueType == FuzzyBaseElseType.NoHitOnly)
             {
                 comboBoxElseType.SelectedIndex = 1;
             }
@@ -103,7 +103,7 @@ namespace FuzzyComponents
             #region IF -> THEN node and Inference
             if (comboAndMethod.SelectedIndex == 1)
             {
-                EditedNode.AndMethod = FuzzyMath.InferenceAlghorithm.AndMethods.Max;
+                EditedNode.AndMethod = FuzzyMath.InferenceAlghorithm.AndMethods.Product;
             }
             else
             {
@@ -118,11 +118,11 @@ namespace FuzzyComponents
             
             if (comboBoxElseType.SelectedIndex == 0)
             {
-                EditedNode.BaseRules.ElseValueType = FuzzyMath.FuzzyBaseElseType.IfThenElse;
+                EditedNode.BaseRules.ElseValueType = FuzzyMath.FuzzyBaseElseType.ElseRule;
             }
             else
             {
-                EditedNode.BaseRules.ElseValueType = FuzzyMath.FuzzyBaseElseType.SetValueOnly;
+                EditedNode.BaseRules.ElseValueType = FuzzyMath.FuzzyBaseElseType.NoHitOnly;
             }
             #endregion
         }

@@ -40,7 +40,7 @@ namespace FuzzyComponents
             this.membershipFunctionDropDown.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.membershipFunctionDropDown.Location = new System.Drawing.Point(178, 0);
             this.membershipFunctionDropDown.Margin = new System.Windows.Forms.Padding(5);
-            this.membershipFunctionDropDown.MembershipFunction = FuzzyMath.MembershipFunctionType.Triangular;
+            this.membershipFunctionDropDown.MembershipFunction = FuzzyMath.MembershipFunctionType.Linear;
             this.membershipFunctionDropDown.Name = "membershipFunctionDropDown";
             this.membershipFunctionDropDown.ReadOnly = false;
             this.membershipFunctionDropDown.ShowSelection = true;

@@ -92,8 +92,8 @@ namespace FuzzyComponents
 
             GoalTreeNode goalNode = (GoalTreeNode)Node;
 
-            IList<FuzzyObject> ValuesX = ((FuzzyVariable)goalNode.ChildNodes[0].FuzzyScale).Values;
-            IList<FuzzyObject> ValuesY = ((FuzzyVariable)goalNode.ChildNodes[1].FuzzyScale).Values;
+            IList<NamedFuzzyNumber> ValuesX = ((FuzzyVariable)goalNode.ChildNodes[0].FuzzyScale).Values;
+            IList<NamedFuzzyNumber> ValuesY = ((FuzzyVariable)goalNode.ChildNodes[1].FuzzyScale).Values;
 
             StringFormat stdFormat = new StringFormat(StringFormat.GenericDefault);
             stdFormat.Alignment = StringAlignment.Center;

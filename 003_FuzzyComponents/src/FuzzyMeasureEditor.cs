@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using FuzzyMath.Choquet;
+using Iesi.Collections;
 using System.Drawing;
 
 namespace FuzzyComponents

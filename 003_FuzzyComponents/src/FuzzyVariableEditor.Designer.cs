@@ -427,7 +427,7 @@ namespace FuzzyComponents
             // membershipFunctionDropDown1
             // 
             resources.ApplyResources(this.membershipFunctionDropDown1, "membershipFunctionDropDown1");
-            this.membershipFunctionDropDown1.MembershipFunction = FuzzyMath.MembershipFunctionType.LShape;
+            this.membershipFunctionDropDown1.MembershipFunction = FuzzyMath.MembershipFunctionType.Linear;
             this.membershipFunctionDropDown1.Name = "membershipFunctionDropDown1";
             this.membershipFunctionDropDown1.ReadOnly = false;
             this.membershipFunctionDropDown1.ShowSelection = false;

@@ -160,7 +160,7 @@ namespace FuzzyComponents
                     this.AddValue(nfn.Name, fn.ToStringSimpleSignificantPoints(Settings.SignificantPointSeparator), fn.MembershipFunction);
                 }
                 else
-                    this.AddValue(nfn.Name, "", MembershipFunctionType.LShape);
+                    this.AddValue(nfn.Name, "", MembershipFunctionType.Linear);
             }
             FuzzyScaleChanged();
             if (!RequestedByEditor)
@@ -292,7 +292,7 @@ namespace FuzzyComponents
 
                 textBox.Text = "";
                 fuzzyTextBox.Text = "";
-                fuzzyTextBox.MembershipFunction = MembershipFunctionType.LShape;
+                fuzzyTextBox.MembershipFunction = MembershipFunctionType.Linear;
                 selectedValue = 1;
                 try
                 {
@@ -449,7 +449,7 @@ namespace FuzzyComponents
             bool ld = loading;
             CreateUndoRecord();
             loading = true;
-            AddValue("", "", MembershipFunctionType.LShape);
+            AddValue("", "", MembershipFunctionType.Linear);
             TextBox textBox = (TextBox)panelValues.Controls[panelValues.Controls.IndexOfKey("textBox" + valuesCount)];
             FuzzyBox fuzzyTextBox = (FuzzyBox)panelValues.Controls[panelValues.Controls.IndexOfKey("fuzzyTextBox" + valuesCount)];
             if (valuesCount > 1)

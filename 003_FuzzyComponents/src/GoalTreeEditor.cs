@@ -283,7 +283,7 @@ namespace FuzzyComponents
                 // 8 WOWA, 9 Choquet.
                 if (goalTreeNode is CriteriaNode)
                 {
-                    if (((CriteriaNode)goalTreeNode).Type == CriteriaType.Qunatitative)
+                    if (((CriteriaNode)goalTreeNode).Type == CriteriaType.Quantitative)
                     {
                         node.ImageIndex = 2;
                         node.SelectedImageIndex = 2;
@@ -323,16 +323,8 @@ namespace FuzzyComponents
                 }
                 if (goalTreeNode is InferenceNode)
                 {
-                    if (((InferenceNode)goalTreeNode).inferenceType == FuzzyInferenceType.Conjuctive)
-                    {
-                        node.ImageIndex = 5;
-                        node.SelectedImageIndex = 5;
-                    }
-                    else
-                    {
-                        node.ImageIndex = 3;
-                        node.SelectedImageIndex = 3;
-                    }
+                    node.ImageIndex = 3;
+                    node.SelectedImageIndex = 3;
                 }
 
                 treeViewNodes.Add(node);
@@ -667,7 +659,7 @@ namespace FuzzyComponents
             // change node presentation based on node type
             if (node is CriteriaNode)
             {
-                if (((CriteriaNode)node).Type == CriteriaType.Qunatitative)
+                if (((CriteriaNode)node).Type == CriteriaType.Quantitative)
                 {
                     _SelectedTreeViewNode.ImageIndex = 2;
                     _SelectedTreeViewNode.SelectedImageIndex = 2;
@@ -706,16 +698,8 @@ namespace FuzzyComponents
             }
             if (node is InferenceNode)
             {
-                if (((InferenceNode)node).inferenceType == FuzzyInferenceType.Conjuctive)
-                {
-                    _SelectedTreeViewNode.ImageIndex = 5;
-                    _SelectedTreeViewNode.SelectedImageIndex = 5;
-                }
-                else
-                {
-                    _SelectedTreeViewNode.ImageIndex = 3;
-                    _SelectedTreeViewNode.SelectedImageIndex = 3;
-                }
+                _SelectedTreeViewNode.ImageIndex = 3;
+                _SelectedTreeViewNode.SelectedImageIndex = 3;
                 _SelectedTreeViewNode.ForeColor = Color.Black;
             }
 

@@ -163,9 +163,9 @@ namespace FuzzyMath
                     // still match the child positions when the rule base is built.
                     if (OldNode.ChildNodes[i].FuzzyScale.Values.Length > 0)
                         InputScalesList.Add(OldNode.ChildNodes[i].FuzzyScale);
-                    else InputScalesList.Add(new FuzzyScale("", 
+                    else InputScalesList.Add(new FuzzyScale("", new NamedFuzzyNumber[] {
                       new NamedFuzzyNumber(Strings.strUnknownValueItem,
-                      FuzzyNumber.Unknown)));
+                      FuzzyNumber.Unknown) }));
                 }
 
                 int CombinationsCount = FuzzyRuleBase.GetCombinationsCount(InputScalesList);
