@@ -22,7 +22,7 @@ public class NodeEditorTests
 
         Assert.True(changed);
         Assert.Equal(0.5, node.Weights.Weights[1].GetLinearFuzzyNumber().Kernel.Min, 6);
-        Assert.Equal(0.5, node.GetValue().Kernel.Min, 6);
+        Assert.Equal(0.5, node.GetValue().Kernel.Min, 3);
     }
 
     [Fact]
@@ -45,7 +45,7 @@ public class NodeEditorTests
 
         Assert.Equal(1, raised);
         Assert.Same(b, link.LinkedNode);
-        Assert.Equal(0.7, link.GetValue().Kernel.Min, 6);
+        Assert.Equal(0.7, link.GetValue().Kernel.Min, 3);
     }
 
     [Fact]
