@@ -5,7 +5,6 @@ using System.IO;
 using System.Diagnostics;
 using FuzzyMath;
 using FuzzyComponents.Graphs;
-using SVG;
 
 namespace FuzzyComponents
 {
