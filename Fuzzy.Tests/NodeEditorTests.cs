@@ -75,3 +75,23 @@ public class NodeEditorTests
         Assert.Equal(0.6, panel.items[0].FuzzyNumber.Membership(high.Kernel.Min), 6);
     }
 }
+
+public class WeightedOWAEditorTests
+{
+    [Fact]
+    public void NormalizeButtonNormalizesTheFixedWeights()
+    {
+        WeightedOWANode node = new WeightedOWANode();
+        node.AddNode(new CriteriaNode(new FuzzyNumber(0.2)), 0.2m);
+        node.AddNode(new CriteriaNode(new FuzzyNumber(0.8)), 0.2m);
+        WeightedOWAEditor editor = new WeightedOWAEditor();
+        editor.LoadWeightedOWANode(node);
+        Button button = (Button)editor.Controls.Find("buttonNormalizeFixed", true)[0];
+
+        // A user's click raises OnClick (PerformClick needs the button shown).
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(button, new object[] { EventArgs.Empty });
+
+        Assert.True(node.FixedWeights.AreNormalized());
+    }
+}
