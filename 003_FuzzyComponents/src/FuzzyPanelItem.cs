@@ -25,6 +25,7 @@ namespace FuzzyComponents
         public FuzzyObject FuzzyNumber
         {
             get { return fuzzyNumber; }
+            set { fuzzyNumber = value; }
         }
 
         /// <summary>
