@@ -111,6 +111,8 @@ namespace FuzzyComponents
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("% MetaPost figure, " + width + " x " + height + " bp\n");
+            // Fonts go into the output, so the figure shows without TeX's font setup.
+            sb.Append("prologues := 3;\n");
             sb.Append("labeloffset := 0;\n");
             sb.Append("beginfig(1);\n");
             sb.Append(body.ToString());
