@@ -55,7 +55,12 @@ namespace FuzzyComponents
                 fuzzyPanel.Size = new Size(PanelWidth, PanelHeight - labelSet.Height);
                 fuzzyPanel.BorderStyle = BorderStyle.FixedSingle;
                 fuzzyPanel.Style = FuzzyPanelStyles.DefaultStyle(true, false);
+                // Small panels get small numbers at 0, 0.5 and 1 only.
                 fuzzyPanel.Style.DecimalNumbers = 1;
+                fuzzyPanel.Style.NumbersFont = new Font(FontFamily.GenericSerif, 7.0f);
+                fuzzyPanel.Style.AxesStepXAuto = false;
+                fuzzyPanel.Style.AxesStepX = 0.5;
+                fuzzyPanel.Style.AxesStepY = 0.5;
                 fuzzyPanel.AutoSetUniverse = false;
                 fuzzyPanel.Universe = Interval.UnitInterval;
                 fuzzyPanel.AddObject(Item.Value, "");
