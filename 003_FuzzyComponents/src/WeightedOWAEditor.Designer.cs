@@ -380,7 +380,6 @@ namespace FuzzyComponents
             this.fuzzyPanelValues.PaddingLeft = 34;
             this.fuzzyPanelValues.PaddingRight = 20;
             this.fuzzyPanelValues.PaddingTop = 16;
-            this.fuzzyPanelValues.StyleChanged += new System.EventHandler(this.FuzzyPanelStyleEdited);
             // 
             // WeightedOWAEditor
             // 
