@@ -78,7 +78,7 @@ namespace FuzzyComponents
             style.DescriptionColorType = (DescriptionColorType)Enum.Parse(typeof(DescriptionColorType), (string)comboDescriptionColor.SelectedItem);
             style.DescriptionCustomColor = colorPickerDescription.Color;
             style.DescriptionFont = descriptionFont;
-            style.IndexFont = new Font(descriptionFont.FontFamily, Math.Max(descriptionFont.Size - 2.0f, 1.0f), descriptionFont.Style);
+            style.IndexFont = new Font(descriptionFont.FontFamily, descriptionFont.Size - 2.0f, descriptionFont.Style);
             style.AxesPen = new Pen(colorPickerAxes.Color, (float)numericAxesWidth.Value);
             style.AxesPen.DashStyle = (DashStyle)Enum.Parse(typeof(DashStyle), (string)comboAxesDashStyle.SelectedItem);
             style.AxesStepXAuto = checkBoxAxesStepXAuto.Checked;
