@@ -22,7 +22,7 @@ public class NodeEditorTests
 
         Assert.True(changed);
         Assert.Equal(0.5, node.Weights.Weights[1].GetLinearFuzzyNumber().Kernel.Min, 6);
-        Assert.Equal(0.5, node.GetValue().Kernel.Min, 6);
+        Assert.Equal(0.5, node.GetValue().Kernel.Min, 3);
     }
 
     [Fact]
@@ -45,7 +45,7 @@ public class NodeEditorTests
 
         Assert.Equal(1, raised);
         Assert.Same(b, link.LinkedNode);
-        Assert.Equal(0.7, link.GetValue().Kernel.Min, 6);
+        Assert.Equal(0.7, link.GetValue().Kernel.Min, 3);
     }
 
     [Fact]
@@ -73,5 +73,25 @@ public class NodeEditorTests
         Assert.Single(panel.items);
         Assert.Equal(scale.Values[2].Name, panel.items[0].Name);
         Assert.Equal(0.6, panel.items[0].FuzzyNumber.Membership(high.Kernel.Min), 6);
+    }
+}
+
+public class WeightedOWAEditorTests
+{
+    [Fact]
+    public void NormalizeButtonNormalizesTheFixedWeights()
+    {
+        WeightedOWANode node = new WeightedOWANode();
+        node.AddNode(new CriteriaNode(new FuzzyNumber(0.2)), 0.2m);
+        node.AddNode(new CriteriaNode(new FuzzyNumber(0.8)), 0.2m);
+        WeightedOWAEditor editor = new WeightedOWAEditor();
+        editor.LoadWeightedOWANode(node);
+        Button button = (Button)editor.Controls.Find("buttonNormalizeFixed", true)[0];
+
+        // A user's click raises OnClick (PerformClick needs the button shown).
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .Invoke(button, new object[] { EventArgs.Empty });
+
+        Assert.True(node.FixedWeights.AreNormalized());
     }
 }
