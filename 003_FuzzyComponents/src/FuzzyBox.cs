@@ -274,8 +274,8 @@ namespace FuzzyComponents
             {
                 fuzzyNumber = value;
 
-                textBoxSignificantPoints.Text = value.ToStringSimpleSignificantPoints(Settings.SignificantPointSeparator);
                 membershipFunctionDropDown.MembershipFunction = value.MembershipFunction;
+                textBoxSignificantPoints.Text = value.ToStringSimpleSignificantPoints(Settings.SignificantPointSeparator);
             }
         }
 

@@ -47,9 +47,6 @@ namespace FuzzyComponents
         public void LoadNumber(FuzzyNumber Number)
         {
             fuzzyBoxNumber.FuzzyNumber = Number;
-            // The FuzzyNumber setter parses the text before it sets the shape; setting the shape
-            // through MembershipFunction parses the number again with it.
-            fuzzyBoxNumber.MembershipFunction = Number.MembershipFunction;
             NumberChanged(this, EventArgs.Empty);
         }
 
