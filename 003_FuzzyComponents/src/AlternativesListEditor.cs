@@ -586,7 +586,7 @@ namespace FuzzyComponents
         }
         public void PasteAlternative(object sender, EventArgs e)
         {
-            IDataObject dataObject = Clipboard.GetDataObject();
+            IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
             if (!dataObject.GetDataPresent("FuzzME.AlternativesListXml"))
             {
                 return;
@@ -646,7 +646,7 @@ namespace FuzzyComponents
         }
         public bool CanPaste()
         {
-            IDataObject dataObject = Clipboard.GetDataObject();
+            IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
             bool canPaste = dataObject.GetDataPresent("FuzzME.AlternativesListXml");
             return canPaste;
         }

@@ -866,7 +866,7 @@ namespace FuzzyComponents
         /// </summary>
         public void PasteScale(object sender, EventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             if (!d.GetDataPresent("FuzzME.LinguisticScaleXml")) return;
             CreateUndoRecord();
             bool blank = GetFuzzyScale().Values.Length == 0;
@@ -881,7 +881,7 @@ namespace FuzzyComponents
 
         private void EditMenuOpening(object sender, EventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             bool hasData = d.GetDataPresent("FuzzME.LinguisticScaleXml");
             pasteScaleToolStripMenuItem.Enabled = hasData;
             undoToolStripMenuItem.Enabled = !this.UndoManager.Empty;

@@ -1157,7 +1157,7 @@ namespace FuzzyComponents
                 return;
             }
 
-            IDataObject dataFromClipboard = Clipboard.GetDataObject();
+            IDataObject dataFromClipboard = Clipboard.GetDataObject() ?? new DataObject();
   
             if (!dataFromClipboard.GetDataPresent("FuzzME.GoalTreeNodeXml"))
             {
@@ -1207,7 +1207,7 @@ namespace FuzzyComponents
 
         public bool CanPaste()
         {
-            IDataObject dataFromClipboard = Clipboard.GetDataObject();
+            IDataObject dataFromClipboard = Clipboard.GetDataObject() ?? new DataObject();
             bool clipboardOk = dataFromClipboard.GetDataPresent("FuzzME.GoalTreeNodeXml");
             bool isCanBeParent = !(this.EditedNode is CriteriaNode || (this.EditedNode is LinkNode));
             // Despite its name, isEmpty is true when a tree with a root exists. Pasting is
