@@ -160,7 +160,7 @@ namespace FuzzyComponents
                     this.AddValue(nfn.Name, fn.ToStringSimpleSignificantPoints(Settings.SignificantPointSeparator), fn.MembershipFunction);
                 }
                 else
-                    this.AddValue(nfn.Name, "", MembershipFunctionType.LShape);
+                    this.AddValue(nfn.Name, "", MembershipFunctionType.Linear);
             }
             FuzzyScaleChanged();
             if (!RequestedByEditor)
@@ -292,7 +292,7 @@ namespace FuzzyComponents
 
                 textBox.Text = "";
                 fuzzyTextBox.Text = "";
-                fuzzyTextBox.MembershipFunction = MembershipFunctionType.LShape;
+                fuzzyTextBox.MembershipFunction = MembershipFunctionType.Linear;
                 selectedValue = 1;
                 try
                 {
@@ -449,7 +449,7 @@ namespace FuzzyComponents
             bool ld = loading;
             CreateUndoRecord();
             loading = true;
-            AddValue("", "", MembershipFunctionType.LShape);
+            AddValue("", "", MembershipFunctionType.Linear);
             TextBox textBox = (TextBox)panelValues.Controls[panelValues.Controls.IndexOfKey("textBox" + valuesCount)];
             FuzzyBox fuzzyTextBox = (FuzzyBox)panelValues.Controls[panelValues.Controls.IndexOfKey("fuzzyTextBox" + valuesCount)];
             if (valuesCount > 1)
@@ -866,7 +866,7 @@ namespace FuzzyComponents
         /// </summary>
         public void PasteScale(object sender, EventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             if (!d.GetDataPresent("FuzzME.LinguisticScaleXml")) return;
             CreateUndoRecord();
             bool blank = GetFuzzyScale().Values.Length == 0;
@@ -881,7 +881,7 @@ namespace FuzzyComponents
 
         private void EditMenuOpening(object sender, EventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             bool hasData = d.GetDataPresent("FuzzME.LinguisticScaleXml");
             pasteScaleToolStripMenuItem.Enabled = hasData;
             undoToolStripMenuItem.Enabled = !this.UndoManager.Empty;

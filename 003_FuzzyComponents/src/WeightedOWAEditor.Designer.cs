@@ -337,6 +337,7 @@ namespace FuzzyComponents
             resources.ApplyResources(this.buttonNormalizeFixed, "buttonNormalizeFixed");
             this.buttonNormalizeFixed.Name = "buttonNormalizeFixed";
             this.buttonNormalizeFixed.UseVisualStyleBackColor = true;
+            this.buttonNormalizeFixed.Click += new System.EventHandler(this.NormalizeWeights);
             // 
             // labelFixedWeightsArentNormalized
             // 
@@ -379,7 +380,6 @@ namespace FuzzyComponents
             this.fuzzyPanelValues.PaddingLeft = 34;
             this.fuzzyPanelValues.PaddingRight = 20;
             this.fuzzyPanelValues.PaddingTop = 16;
-            this.fuzzyPanelValues.StyleChanged += new System.EventHandler(this.FuzzyPanelStyleEdited);
             // 
             // WeightedOWAEditor
             // 
