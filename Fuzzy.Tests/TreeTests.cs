@@ -20,8 +20,9 @@ namespace Fuzzy.Tests
         {
             Directory.CreateDirectory(dir);
             tree = new Tree();
-            tree.Show();
-            Application.DoEvents();
+            // Once the trial has expired, Tree_Load shows a message; it is closed so that saving,
+            // which the trial then refuses, fails the test instead of the run waiting on it.
+            Answering(() => { tree.Show(); Application.DoEvents(); });
         }
 
         public void Dispose()
@@ -69,7 +70,8 @@ namespace Fuzzy.Tests
 
         /// <summary>
         /// Runs action while a timer answers each file dialog that opens with the next of files,
-        /// and runs the import wizard (choose file, import, close) when it opens.
+        /// runs the import wizard (choose file, import, close) when it opens and closes any
+        /// message box.
         /// </summary>
         static void Answering(Action action, params string[] files)
         {
@@ -98,6 +100,7 @@ namespace Fuzzy.Tests
                     inner.Stop();
                     top.Close();
                 }
+                else if (top.GetType().Name == "MessageBoxForm") top.Close();
                 else if (top.GetType().Name == "DialogForm" && files.Count > 0)
                 {
                     string file = files.Dequeue();
