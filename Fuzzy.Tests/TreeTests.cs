@@ -15,18 +15,24 @@ namespace Fuzzy.Tests
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "TreeTests" + Guid.NewGuid().ToString("N"));
         readonly Tree tree;
+        readonly System.Collections.Generic.Queue<string> files = new System.Collections.Generic.Queue<string>();
+        readonly Timer timer;
 
         public TreeTests()
         {
             Directory.CreateDirectory(dir);
+            // Once the trial has expired, Tree_Load and saving show a message; the timer closes
+            // it, so the refused save fails the test instead of the run waiting on it.
+            timer = StartAnswering(files);
             tree = new Tree();
-            // Once the trial has expired, Tree_Load shows a message; it is closed so that saving,
-            // which the trial then refuses, fails the test instead of the run waiting on it.
-            Answering(() => { tree.Show(); Application.DoEvents(); });
+            tree.Show();
+            Application.DoEvents();
         }
 
         public void Dispose()
         {
+            timer.Stop();
+            timer.Dispose();
             Field<Tree>("hasUnsavedChanges", false);
             tree.Dispose();
             Directory.Delete(dir, true);
@@ -69,20 +75,10 @@ namespace Fuzzy.Tests
         }
 
         /// <summary>
-        /// Runs action while a timer answers each file dialog that opens with the next of files,
-        /// runs the import wizard (choose file, import, close) when it opens and closes any
-        /// message box.
-        /// </summary>
-        static void Answering(Action action, params string[] files)
-        {
-            Timer timer = StartAnswering(new System.Collections.Generic.Queue<string>(files));
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-        }
-
-        /// <summary>
-        /// A timer does not tick again while its handler waits in a dialog, so the wizard's own
-        /// file dialog is answered by a second timer.
+        /// Starts a timer that answers each file dialog with the next of files, runs the import
+        /// wizard (choose file, import, close) and closes any message box. A timer does not tick
+        /// again while its handler waits in a dialog, so the wizard's own file dialog is answered
+        /// by a second timer.
         /// </summary>
         static Timer StartAnswering(System.Collections.Generic.Queue<string> files)
         {
@@ -150,11 +146,13 @@ namespace Fuzzy.Tests
             string csv = Path.Combine(dir, "in.csv"), output = Path.Combine(dir, "out.csv");
             File.WriteAllText(csv, "Name;Price\r\nCheap;0.2\r\n\"Dear; new\";0.8\r\n");
 
-            Answering(() => Call(tree, "ImportAlternatives", tree, EventArgs.Empty), csv);
+            files.Enqueue(csv);
+            Call(tree, "ImportAlternatives", tree, EventArgs.Empty);
             Assert.Equal(new[] { "Cheap", "Dear; new" },
                 List.EditedAlternativesList.Alternatives.ConvertAll(a => a.Name).FindAll(n => n.StartsWith("Cheap") || n.StartsWith("Dear")).ToArray());
 
-            Answering(() => Call(tree, "ExportEvaluations", tree, EventArgs.Empty), output);
+            files.Enqueue(output);
+            Call(tree, "ExportEvaluations", tree, EventArgs.Empty);
             string[] lines = File.ReadAllLines(output);
             Assert.Equal(1 + List.EditedAlternativesList.Alternatives.Count, lines.Length);
             Assert.Contains(lines, l => l.Contains(";Cheap;0.2;"));
