@@ -2101,6 +2101,7 @@ namespace Fuzzy
                 HasUnsavedChanges = true;
                 AllAlternativesAreInvalid = true;
             }
+            ValueChanged();
         }
 
         private void showFuzzyExpertSystemDetails(object sender, EventArgs e)

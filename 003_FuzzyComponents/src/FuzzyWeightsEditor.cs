@@ -66,6 +66,8 @@ namespace FuzzyComponents
         public FuzzyWeightsEditor()
         {
             InitializeComponent();
+            // Mono does not anchor hidden controls, so the error strip is placed again on resize.
+            Resize += FuzzyWeightsEditor_Load;
         }
 
         /// <summary>
