@@ -30,6 +30,12 @@ namespace FuzzyComponents
         public CrispWeightsEditor()
         {
             InitializeComponent();
+            // Mono does not anchor hidden controls, so the error strip follows the bottom edge here.
+            Resize += delegate
+            {
+                buttonRepair.Top = Height - buttonRepair.Height - 2;
+                imageError.Top = labelError.Top = buttonRepair.Top + 6;
+            };
         }
 
         public void LoadWeights(CrispWeights Weights)

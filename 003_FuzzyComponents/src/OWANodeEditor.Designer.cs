@@ -46,7 +46,7 @@ namespace FuzzyComponents
             this.splitContainer1.Location = new System.Drawing.Point(0, 0);
             this.splitContainer1.Name = "splitContainer1";
             this.splitContainer1.Size = new System.Drawing.Size(640, 400);
-            this.splitContainer1.SplitterDistance = 250;
+            this.splitContainer1.SplitterDistance = 320;
             this.splitContainer1.Panel1.Controls.Add(this.fuzzyWeightsEditor1);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
             // 
