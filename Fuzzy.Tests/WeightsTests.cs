@@ -55,14 +55,14 @@ namespace Fuzzy.Tests
         }
 
         /// <summary>
-        /// The repair button of a shown editor, which must lie inside the editor to be clicked.
+        /// The repair button of a shown editor, which sits at the editor's bottom edge, below the weights.
         /// </summary>
         static Control RepairButton(Control editor, string weightsEditor)
         {
             Control weights = editor.Controls.Find(weightsEditor, true)[0];
             Control button = weights.Controls["buttonRepair"];
             Assert.True(button.Visible);
-            Assert.True(button.Bottom <= weights.ClientSize.Height, "the repair button lies below the editor's edge");
+            Assert.True(button.Bottom == weights.ClientSize.Height - 2, "the repair button is not at the editor's bottom edge");
             return button;
         }
 
