@@ -2258,9 +2258,8 @@ namespace Fuzzy
             {
                 filename = "UserGuide.pdf";
             }
-            // The path is relative, so the documentation is found only under the process working
-            // directory.
-            filename = "Documentation" + Path.DirectorySeparatorChar + filename;
+            // The documentation lies beside the program, whatever the working directory.
+            filename = Path.Combine(Application.StartupPath, "Documentation" + Path.DirectorySeparatorChar + filename);
             try
             {
                 System.Diagnostics.Process.Start(filename);
@@ -2284,7 +2283,15 @@ namespace Fuzzy
             {
                 adress = @"http://team-site.example/";
             }
-            Process.Start(adress);
+            try
+            {
+                Process.Start(adress);
+            }
+            catch (Exception ex)
+            {
+                // No browser to open the address (Process.Start throws): say so instead of ending the program.
+                MessageBox.Show(adress + "\n\n" + ex.Message, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void ShowLinguisticApproximationDetails(object sender, EventArgs e)
