@@ -414,9 +414,8 @@ namespace FuzzyComponents
             String f = sfd.FileName;
             String ext = Path.GetExtension(f);
             ImageFormat ifr = ImageFormat.Png;
-            // The extension comparison is case-sensitive. Any extension not listed falls through
-            // to PNG encoding, whatever the file name says.
-            switch (ext)
+            // Any extension not listed falls through to PNG encoding.
+            switch (ext.ToLowerInvariant())
             {
                 case ".png": ifr = ImageFormat.Png; break;
                 case ".gif": ifr = ImageFormat.Gif; break;
@@ -490,8 +489,9 @@ namespace FuzzyComponents
             painter.Position = position;
             painter.NumbersPositionY = painter.Position.Y + painter.Size.Height;
 
+            // The bitmap stays undisposed: Mono's clipboard keeps it and converts it only when
+            // another program pastes.
             Clipboard.SetImage(bi);
-            bi.Dispose();
             g.Dispose();
         }
 
