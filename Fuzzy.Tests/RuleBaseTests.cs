@@ -107,5 +107,38 @@ namespace Fuzzy.Tests
             Assert.Equal(FuzzyInferenceType.Sugeno, root.inferenceType);
             Assert.True(root.GetValue().Centre() > 0.6);
         }
+
+        [Fact]
+        public void SettingsDialogSetsTheAndMethodAndTheElseValue()
+        {
+            InferenceNode root = AddRuleBase();
+            Timer answer = new Timer();
+            answer.Interval = 200;
+            answer.Tick += delegate
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (!(top is FuzzyBaseEditorSettings)) return;
+                Get<ComboBox>(top, "comboAndMethod").SelectedIndex = 1;
+                Get<FuzzyScaleComboBox>(top, "fuzzyComboElseValue").SelectedFuzzyNumber = root.FuzzyScale.Values[0].Number;
+                Get<Button>(top, "buttonOK").PerformClick();
+            };
+            answer.Start();
+            Call(tree, "fuzzyExpertSystemSettingsToolStripMenuItem_Click", tree, EventArgs.Empty);
+            answer.Stop();
+            answer.Dispose();
+
+            Assert.Equal(InferenceAlghorithm.AndMethods.Product, root.AndMethod);
+            Assert.Equal(root.FuzzyScale.Values[0].Number, root.BaseRules.ElseValue);
+            Assert.Equal(root.FuzzyScale.Values[0].Name, Get<TextBox>(Editor, "textBoxElseValue").Text);
+        }
+
+        [Fact]
+        public void ButtonsAndPagingFitBesideTheOutputInTheDefaultWindow()
+        {
+            AddRuleBase();
+            GroupBox rules = Get<GroupBox>(Editor, "groupBox1");
+            foreach (string name in new[] { "btn_new_base", "buttonShowDetails", "btn_last", "cb_lines_per_page" })
+                Assert.True(Get<Control>(Editor, name).Right <= rules.ClientSize.Width, name + " is cut off");
+        }
     }
 }
