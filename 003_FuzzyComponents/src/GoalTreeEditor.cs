@@ -709,7 +709,9 @@ namespace FuzzyComponents
         {
             if (_SelectedTreeViewNode != null)
             {
-                GoalTreeNode node = FindNode(_SelectedTreeViewNode, _EditedTree);
+                // Under Mono the edit box ends the edit when it loses focus, which can come after
+                // the type chooser replaced the node by one of the chosen type with the same id.
+                GoalTreeNode node = _EditedTree.FindNodeById(((GoalTreeNode)_SelectedTreeViewNode.Tag).Id);
 
                 // Label is null when the edit was cancelled or the text was left unchanged. The
                 // model name is then kept.
