@@ -106,7 +106,7 @@ namespace FuzzyComponents
 
         /// <summary>
         /// Order matters: Ctrl combinations pass first so shortcuts such as Ctrl+C keep working.
-        /// Then '-' passes if negatives are allowed, and ',' passes only with the Space separator.
+        /// Then '-' passes if negatives are allowed, and ',' passes only with the Comma separator.
         /// Anything outside digits, '.', space and backspace (char 8) is then swallowed. For
         /// example, 'a' sets Handled to true. Pasted text skips this filter, because KeyPress is
         /// not raised for paste.
@@ -130,7 +130,7 @@ namespace FuzzyComponents
             }
 
             // ','
-            if (c == ',' && Settings.SignificantPointSeparator == SignificantPointSeparatorType.Space)
+            if (c == ',' && Settings.SignificantPointSeparator == SignificantPointSeparatorType.Comma)
             {
                 e.Handled = false;
                 return;
