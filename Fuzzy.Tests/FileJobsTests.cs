@@ -251,12 +251,22 @@ namespace Fuzzy.Tests
         [Fact]
         public void ExitSavesTheSettingsAndAsksToSave()
         {
-            string file = Project("Price");
+            string file = Project("Price"), checkFile = Settings.RegistrationCheckFullFileName;
             AddCriterion("Cost");
             tree.HasUnsavedChanges = true;
-            Call(tree, "Exit", tree, EventArgs.Empty);
-            Assert.False(tree.IsDisposed, "closed without asking");
-            Assert.Contains(file, File.ReadAllText(Settings.FileName));
+            Settings.RegistrationCheckFullFileName = Path.Combine(dir, Settings.RegistrationCheckFile);
+            try
+            {
+                Call(tree, "Exit", tree, EventArgs.Empty);
+                Assert.False(tree.IsDisposed, "closed without asking");
+                Assert.Contains(file, File.ReadAllText(Settings.FileName));
+            }
+            finally
+            {
+                // The settings written beside the test runner would carry the install date to later runs.
+                File.Delete(Settings.FileName);
+                Settings.RegistrationCheckFullFileName = checkFile;
+            }
         }
     }
 }
