@@ -83,16 +83,19 @@ namespace Fuzzy.Tests
             info.UseShellExecute = false;
             info.WorkingDirectory = dir;
             info.EnvironmentVariables["TEMP"] = dir;
+            info.RedirectStandardError = true;
             using (Process program = Process.Start(info))
             {
                 bool opened = false;
                 for (int i = 0; i < 120 && !opened && !program.HasExited; i++)
                 {
-                    System.Threading.Thread.Sleep(250);
+                    // Events are handled while waiting: the program asks this process for the
+                    // clipboard that an earlier test may have left here, and waits for the answer.
+                    for (int j = 0; j < 25; j++, System.Threading.Thread.Sleep(10)) Application.DoEvents();
                     opened = WindowTitled(Path.GetFileName(file));
                 }
                 if (!program.HasExited) program.Kill();
-                Assert.True(opened, "no window shows the project opened from the command line");
+                Assert.True(opened, "no window shows the project opened from the command line. " + program.StandardError.ReadToEnd());
             }
         }
 
