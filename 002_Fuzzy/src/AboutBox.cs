@@ -41,7 +41,7 @@ namespace Fuzzy
             this.labelProductName.AutoSize = true;
             this.labelProductName.Font = new Font(this.Font.FontFamily, 14F, FontStyle.Bold);
             this.labelProductName.Location = new Point(156, 20);
-            this.labelProductName.Text = "FuzzME";
+            this.labelProductName.Text = "Fuzzy";
             // 
             // labelVersion
             // 
@@ -70,7 +70,7 @@ namespace Fuzzy
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "About FuzzME";
+            this.Text = "About Fuzzy";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
