@@ -2260,7 +2260,7 @@ namespace Fuzzy
                 filename = "UserGuide.pdf";
             }
             // The documentation lies beside the program, whatever the working directory.
-            filename = Path.Combine(Application.StartupPath, "Documentation" + Path.DirectorySeparatorChar + filename);
+            filename = Path.Combine(Application.StartupPath, "Documentation", filename);
             try
             {
                 System.Diagnostics.Process.Start(filename);
