@@ -38,6 +38,12 @@ namespace Fuzzy.Tests
             GoalTreeNode root = List.EditedAlternativesList.Tree.Root;
             Assert.Equal("Price", root.Name);
             Assert.Equal(0.75, root.GetValue().Centre(), 3);
+
+            // A file saved before version 2.1 has no SoftwareVersion and opens with no question.
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), " SoftwareVersion=\"[^\"]*\"", ""));
+            Call(tree, "NewProject", tree, EventArgs.Empty);
+            Call(tree, "OpenFileWithSavingChanges", file);
+            Assert.Equal("Price", List.EditedAlternativesList.Tree.Root.Name);
         }
 
         [Fact]
