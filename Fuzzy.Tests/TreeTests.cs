@@ -43,7 +43,7 @@ namespace Fuzzy.Tests
             File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file), " SoftwareVersion=\"[^\"]*\"", ""));
             Call(tree, "NewProject", tree, EventArgs.Empty);
             Call(tree, "OpenFileWithSavingChanges", file);
-            Assert.Equal("Price", List.EditedAlternativesList.Tree.Root.Name);
+            Assert.Equal("Price", List.EditedAlternativesList.Tree?.Root.Name);
         }
 
         [Fact]
