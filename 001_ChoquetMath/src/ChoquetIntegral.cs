@@ -92,12 +92,13 @@ namespace ChoquetMath
             if (OrderingType == OrderingType.Descending)
             {
                 Array.Reverse(tmpValues);
+                Array.Reverse(indicies);
             }
 
             // Bubble sort
             for (int i = Values.Length - 1; i >= 0; i--)
                 for (int j = 1; j <= i; j++)
-                    if (tmpValues[j - 1] > tmpValues[j])
+                    if (OrderingType == OrderingType.Descending ? tmpValues[j - 1] < tmpValues[j] : tmpValues[j - 1] > tmpValues[j])
                     {
                         double temp = tmpValues[j - 1];
                         tmpValues[j - 1] = tmpValues[j];
