@@ -29,7 +29,7 @@ namespace ChoquetMath
         public bool ContainsSets(Set Set1, Set Set2)
         {
             if (Set1.Equals(Set2))
-                return this.Set1.Equals(this.Set2);
+                return this.Set1.Equals(this.Set2) && ContainsSet(Set1);
             else
                 return ContainsSet(Set1) && ContainsSet(Set2);
         }
