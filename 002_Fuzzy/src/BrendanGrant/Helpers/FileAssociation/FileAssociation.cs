@@ -44,7 +44,13 @@ namespace BrendanGrant.Helpers.FileAssociation
             // from open. Expandable strings come back with their %VAR% parts unexpanded.
             for (int i = 0; i < nameParts.Length; i++)
             {
+                RegistryKey parentKey = OurKey;
                 OurKey = OurKey.OpenSubKey(nameParts[i]);
+
+                if (parentKey != Registry.ClassesRoot)
+                {
+                    parentKey.Close();
+                }
 
                 if (OurKey == null)
                 {
@@ -53,7 +59,9 @@ namespace BrendanGrant.Helpers.FileAssociation
 
                 if (i == (nameParts.Length - 1))
                 {
-                    return OurKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    object result = OurKey.GetValue(valueName, null, RegistryValueOptions.DoNotExpandEnvironmentNames);
+                    OurKey.Close();
+                    return result;
                 }
             }
 
@@ -101,7 +109,7 @@ namespace BrendanGrant.Helpers.FileAssociation
                         // written.
                         if (curentValue == null)
                         {
-                            OurKey.SetValue(valueName, value, RegistryValueKind.DWord);
+                            OurKey.SetValue(valueName, unchecked((int)Convert.ToInt64(value)), RegistryValueKind.DWord);
                         }
                         else
                         {
@@ -109,7 +117,7 @@ namespace BrendanGrant.Helpers.FileAssociation
 
                             if (previousKind == RegistryValueKind.DWord)
                             {
-                                OurKey.SetValue(valueName, value, RegistryValueKind.DWord);
+                                OurKey.SetValue(valueName, unchecked((int)Convert.ToInt64(value)), RegistryValueKind.DWord);
                             }
                             else if (previousKind == RegistryValueKind.Binary)
                             {
@@ -140,6 +148,11 @@ namespace BrendanGrant.Helpers.FileAssociation
                     }
                 }
 
+                if (PreviousKey != Registry.ClassesRoot)
+                {
+                    PreviousKey.Close();
+                }
+
                 // Remembers this level so that a missing child on the next step can be created
                 // under it.
                 PreviousKey = OurKey;
@@ -163,7 +176,13 @@ namespace BrendanGrant.Helpers.FileAssociation
             
             for (int i = 0; i < nameParts.Length; i++)
             {
+                RegistryKey parentKey = OurKey;
                 OurKey = OurKey.OpenSubKey(nameParts[i], true);
+
+                if (parentKey != Registry.ClassesRoot)
+                {
+                    parentKey.Close();
+                }
 
                 if (OurKey == null)
                 {
@@ -175,6 +194,7 @@ namespace BrendanGrant.Helpers.FileAssociation
                     // Passing false means a missing value is ignored rather than raising an
                     // exception.
                     OurKey.DeleteValue(valueName, false);
+                    OurKey.Close();
                 }
             }
         }
