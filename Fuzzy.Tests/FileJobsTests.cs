@@ -191,7 +191,7 @@ namespace Fuzzy.Tests
         {
             AddCriterion("Price");
             string csv = Path.Combine(dir, "in.csv");
-            File.WriteAllText(csv, "Name,Price\r\nCheap,0.2\r\n");
+            File.WriteAllText(csv, "Name,Price\r\nCheap,0.2\r\nBad,\"0.4,0.3,0.2,0.1\"\r\n");
             files.Enqueue(csv);
             // The wizard reads ',' when the user picks the comma-separated file type; then the
             // wizard is answered as usual.
@@ -202,6 +202,9 @@ namespace Fuzzy.Tests
             Alternative cheap = List.EditedAlternativesList.Alternatives.Find(a => a.Name == "Cheap");
             Assert.NotNull(cheap);
             Assert.Equal(0.2, cheap.GetCriteriaItemById(((CriteriaNode)tree.EditedNode).Id).Value.Centre(), 3);
+            // A number whose points descend is reported and imported as unknown.
+            Alternative bad = List.EditedAlternativesList.Alternatives.Find(a => a.Name == "Bad");
+            Assert.True(bad.GetCriteriaItemById(((CriteriaNode)tree.EditedNode).Id).Value.IsCorrect());
         }
 
         [Fact]

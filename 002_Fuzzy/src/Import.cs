@@ -116,9 +116,10 @@ namespace Fuzzy
 			textBoxFileName.Text = FileName;
 			buttonNext1.Enabled = true;
 
+			CSVReader reader = null;
 			try
 			{
-				CSVReader reader = new CSVReader(FileName);
+				reader = new CSVReader(FileName);
 				
 				if (openFileDialog1.FilterIndex == 2) reader.Separator = ',';
 				else reader.Separator = ';';
@@ -132,6 +133,8 @@ namespace Fuzzy
 
 				CriteriaIndexes = new int[all.Count];
 							
+				while (panel1.Controls.Count > 0)
+					panel1.Controls[0].Dispose();
 				panel1.Controls.Clear();
 			
 				panel1.SuspendLayout();
@@ -200,6 +203,7 @@ namespace Fuzzy
 			}
 			catch (Exception ex)
 			{
+				if (reader != null) reader.Dispose();
 				string msg = Strings.errLoadingFile + "\n\n" + Strings.errLoadingFileTips + "\n\n" + ex.Message;
 				MessageBox.Show(msg, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -304,6 +308,7 @@ namespace Fuzzy
 			//Po zbytek funkce platí, že i je celkem vždy dané číslo "celku",
 			//k CriteriaIndexes se taktéž přistupuje po jednotlivých "celcích"
 
+			button2.Enabled = false;
 			this.Cursor = Cursors.WaitCursor;
 			Application.DoEvents();
 
@@ -312,10 +317,11 @@ namespace Fuzzy
 			List<CriteriaNode> all = GetAllCriterias(AlternativesList.Tree);
 			Errors = new StringBuilder();
 			ErrorCount = 0;
+			CSVReader reader = null;
 
 			try
 			{
-				CSVReader reader = new CSVReader(FileName);
+				reader = new CSVReader(FileName);
 				reader.Separator = Separator;
 				// The header row holds column names only and was already used to build the
 				// mapping.
@@ -390,6 +396,7 @@ namespace Fuzzy
 									{
 										ErrorCount++;
 										Errors.AppendLine(string.Format(Strings.errImportBadFuzzyNumber, name, i + 1, all[j].Name) + "\n");
+										number = FuzzyNumber.Unknown;
 									}
 								}
 								else
@@ -434,6 +441,7 @@ namespace Fuzzy
 			}
 			catch(Exception ex)
 			{
+				if (reader != null) reader.Dispose();
 				string msg = Strings.errLoadingFile + "\n\n" + Strings.errLoadingFileTips + "\n\n" + ex.Message;
 				MessageBox.Show(msg, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -461,6 +469,7 @@ namespace Fuzzy
 
 			this.Text = oldtext;
 			this.Cursor = Cursors.Default;
+			button2.Enabled = true;
 		}
 
 		private void Import_Load(object sender, EventArgs e)
