@@ -161,21 +161,21 @@ namespace Fuzzy
 		
 		public void SaveProject(AlternativesList alternatives)
 		{
-			for (int i = 1; i < 10; i++)
-			{
-				alternatives.Alternatives.AddRange(alternatives.Alternatives);
-			}
-			
-			
 			// One connection serves both steps, and the goal tree is saved before the
 			// alternatives.
 			OleDbConnection aConnection = new OleDbConnection(connectString);
 			
 			
-			aConnection.Open();
-			SaveGoalTree(alternatives.Tree, aConnection);
-			SaveAlternatives(alternatives, aConnection);
-			aConnection.Close();
+			try
+			{
+				aConnection.Open();
+				SaveGoalTree(alternatives.Tree, aConnection);
+				SaveAlternatives(alternatives, aConnection);
+			}
+			finally
+			{
+				aConnection.Close();
+			}
 		}
 	}
 }
