@@ -813,6 +813,7 @@ namespace Fuzzy
             }
             catch (Exception e)
             {
+                HasUnsavedChanges = true;
                 MessageBox.Show(Strings.errSavingFile + "\n\n" + e.Message, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }            
@@ -1266,8 +1267,8 @@ namespace Fuzzy
             pasteAlternativeStripMenuItem.Enabled = alternativesListEditor1.CanPaste();
             weightsToolStripMenuItem.Enabled = 
                 (node is WeightedAverageNode)||
-                (EditedNode is OWANode)||
-                (EditedNode is WeightedOWANode);
+                (node is OWANode)||
+                (node is WeightedOWANode);
             // The submenu loop runs before the weighted OWA override below, so that override wins.
             foreach (var item in this.weightsToolStripMenuItem.DropDown.Items)
             {
@@ -1477,6 +1478,7 @@ namespace Fuzzy
             saveFileDialog2.FileName = Path.GetFileNameWithoutExtension(filename);// !!! pouze jmeno souboru, nesmi obsahovat ani jednu cestu
             if (DialogResult.OK == this.saveFileDialog2.ShowDialog())
             {
+                BradaTra.util.CsvWriter openedCsv = null;
                 try
                 {
                     SaveEditedAlternative();
@@ -1507,6 +1509,7 @@ namespace Fuzzy
                     }
 
                     excelcsv.Open(saveFileDialog2.FileName);
+                    openedCsv = excelcsv;
 
                     // The header comes from a localized string split on semicolons, so its column
                     // count must match the 15 values of each row.
@@ -1569,10 +1572,13 @@ namespace Fuzzy
                         }
                         EndWaitingOperation();
                     }
+                    openedCsv = null;
                     excelcsv.Close();
                 }
                 catch (Exception ex)
                 {
+                    if (openedCsv != null) openedCsv.Close();
+                    EndWaitingOperation();
                     MessageBox.Show(Strings.errSavingFile + "\n\n" + ex.Message, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 // The selected alternative is loaded back because the export loop left the last
@@ -1865,6 +1871,7 @@ namespace Fuzzy
             if ((DialogResult.OK == this.saveFileDialog2.ShowDialog()) && (exportForm.ShowDialog() == DialogResult.OK))
             {
                 SaveEditedAlternative();
+                BradaTra.util.CsvWriter openedCsv = null;
                 try
                 {
                     BradaTra.util.CsvWriter excelcsv = new BradaTra.util.CsvWriter();
@@ -1892,6 +1899,7 @@ namespace Fuzzy
                     }
 
                     excelcsv.Open(saveFileDialog2.FileName);
+                    openedCsv = excelcsv;
                     List<CriteriaNode> criterias = new List<CriteriaNode>();
                     if (alternativesListEditor1.EditedAlternativesList.Tree != null)
                     {
@@ -1938,10 +1946,13 @@ namespace Fuzzy
                         }
                     }
                     EndWaitingOperation();
+                    openedCsv = null;
                     excelcsv.Close();
                 }
                 catch (Exception ex)
                 {
+                    if (openedCsv != null) openedCsv.Close();
+                    EndWaitingOperation();
                     MessageBox.Show(Strings.errSavingFile + "\n\n" + ex.Message, Strings.errError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
