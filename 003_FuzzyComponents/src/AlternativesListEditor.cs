@@ -263,13 +263,18 @@ namespace FuzzyComponents
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(a.Name, e.Font, new SolidBrush(e.ForeColor), new Point(e.Bounds.Left + 62, e.Bounds.Top + 2));
-            e.Graphics.DrawString(LinguisticValue, itfont, new SolidBrush(e.ForeColor), new Point(e.Bounds.Left + 62, e.Bounds.Top + 16));
+            using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+            {
+                e.Graphics.DrawString(a.Name, e.Font, foreBrush, new Point(e.Bounds.Left + 62, e.Bounds.Top + 2));
+                e.Graphics.DrawString(LinguisticValue, itfont, foreBrush, new Point(e.Bounds.Left + 62, e.Bounds.Top + 16));
+            }
             // The white box and its frame are painted before fp.Draw, so the curve lands on top of
             // them.
-            e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(p, avsize));
-            e.Graphics.DrawRectangle(new Pen(Color.Black), new Rectangle(p, avsize));
+            e.Graphics.FillRectangle(Brushes.White, new Rectangle(p, avsize));
+            e.Graphics.DrawRectangle(Pens.Black, new Rectangle(p, avsize));
             fp.Draw();
+            fp.Style.Filling.Dispose();
+            itfont.Dispose();
         }
         private void DrawAlternativesListItemClassification(object sender, DrawItemEventArgs e)
         {
@@ -291,8 +296,11 @@ namespace FuzzyComponents
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(a.Name, e.Font, new SolidBrush(e.ForeColor), new Point(e.Bounds.Left + 42, e.Bounds.Top + 2));
-            e.Graphics.DrawString(LinguisticValue, itfont, new SolidBrush(e.ForeColor), new Point(e.Bounds.Left + 42, e.Bounds.Top + 16));
+            using (SolidBrush foreBrush = new SolidBrush(e.ForeColor))
+            {
+                e.Graphics.DrawString(a.Name, e.Font, foreBrush, new Point(e.Bounds.Left + 42, e.Bounds.Top + 2));
+                e.Graphics.DrawString(LinguisticValue, itfont, foreBrush, new Point(e.Bounds.Left + 42, e.Bounds.Top + 16));
+            }
             
             int FuzzyScaleFrom = a.GetFuzzyScaleItemCached().From; ;
             Brush b;
@@ -313,8 +321,10 @@ namespace FuzzyComponents
                 s = (FuzzyScaleFrom + 1).ToString();
             }
             e.Graphics.FillEllipse(b, position.X, position.Y, size.Width, size.Height);
-            e.Graphics.DrawEllipse(new Pen(Color.Black), position.X, position.Y, size.Width, size.Height);
+            e.Graphics.DrawEllipse(Pens.Black, position.X, position.Y, size.Width, size.Height);
             e.Graphics.DrawString(s, boldfont, tb, new Point(position.X + 7, position.Y + 5));
+            itfont.Dispose();
+            boldfont.Dispose();
         }
         private void listBoxAlternatives_KeyDown(object sender, KeyEventArgs e)
         {
@@ -535,6 +545,10 @@ namespace FuzzyComponents
         }
         public void FindAlternative(object sender, EventArgs e)
         {
+            if (findDialog != null)
+            {
+                findDialog.Close();
+            }
             // Find works on a single selection. Multi-select is restored only when the find dialog
             // reports Canceled.
             listBoxAlternatives.SelectionMode = SelectionMode.One;
