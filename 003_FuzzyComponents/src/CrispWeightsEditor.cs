@@ -47,6 +47,14 @@ namespace FuzzyComponents
             // events raised by the Value assignments below.
             Autorefresh = false;
             panelWeights.SuspendLayout();
+            for (int c = panelWeights.Controls.Count - 1; c >= 0; c--)
+            {
+                Control oldControl = panelWeights.Controls[c];
+                Font ownFont = (oldControl is Label && oldControl.Font != panelWeights.Font) ? oldControl.Font : null;
+                oldControl.Dispose();
+                if (ownFont != null)
+                    ownFont.Dispose();
+            }
             panelWeights.Controls.Clear();
             foreach (decimal weight in EditedWeights.Weights)
             {
