@@ -442,8 +442,8 @@ namespace FuzzyComponents
 					numericMinSatisfactory.Value=(decimal)(EditedNode.Function.Kernel.Min);
 					numericMaxSatisfactory.Value=(decimal)(EditedNode.Function.Kernel.Max);
 					numericMaxAcc.Value=(decimal)(EditedNode.Function.Support.Max);
-					updateQantitative=true;
 					membershipFunctionComboBox1.MembershipFunction=EditedNode.Function.MembershipFunction;
+					updateQantitative=true;
 					break;
 			}
 				}
@@ -736,28 +736,32 @@ namespace FuzzyComponents
 			e.DrawBackground();
 			// A negative index is drawn for the empty edit area, which has no icon or text.
 			if (e.Index<0) return;
-			if (e.State==DrawItemState.Selected) e.DrawFocusRectangle();
+			if ((e.State & DrawItemState.Selected)==DrawItemState.Selected) e.DrawFocusRectangle();
 			e.Graphics.DrawImage(imageList1.Images[e.Index], e.Bounds.Left+2, e.Bounds.Top);
-			e.Graphics.DrawString(comboBoxFunctionType.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), new PointF(e.Bounds.Left+35,e.Bounds.Top));
+			using (SolidBrush brush=new SolidBrush(e.ForeColor))
+				e.Graphics.DrawString(comboBoxFunctionType.Items[e.Index].ToString(), e.Font, brush, new PointF(e.Bounds.Left+35,e.Bounds.Top));
 		}
 
 		private void ShowEvaluatingFunction(object sender, System.EventArgs e)
 		{
-			FuzzyNumberEditor fne=new FuzzyNumberEditor();
-
-			fne.LoadNumber(EditedNode.Function);
-			if (fne.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
-				return;
-			EditedNode.Function=fne.EditedNumber;  
+			using (FuzzyNumberEditor fne=new FuzzyNumberEditor())
+			{
+				fne.LoadNumber(EditedNode.Function);
+				if (fne.ShowDialog()==System.Windows.Forms.DialogResult.Cancel)
+					return;
+				EditedNode.Function=fne.EditedNumber;  
+			}
 			ReloadCriteria();
 			CriteriaParametersWereChanged();
 		}
 
 		private void ShowValueEnumeration(object sender, System.EventArgs e)
 		{
-			CriteriaEditorFunctionImage cefi=new CriteriaEditorFunctionImage();
-			cefi.SetCriteriaNode(EditedNode);
-			cefi.ShowDialog();
+			using (CriteriaEditorFunctionImage cefi=new CriteriaEditorFunctionImage())
+			{
+				cefi.SetCriteriaNode(EditedNode);
+				cefi.ShowDialog();
+			}
 		}
 
 		/// <summary>
