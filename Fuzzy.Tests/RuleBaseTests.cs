@@ -70,6 +70,21 @@ namespace Fuzzy.Tests
             combo.SelectedFuzzyNumber = root.FuzzyScale.Values[2].Number;
             Call(Editor, "selectedIndexChanged", combo, EventArgs.Empty);
             Assert.Equal(root.FuzzyScale.Values[2].Number, root.BaseRules.Rules[10].OutputVariable);
+
+            // The output scale edited (and kept) on page 2: the rows still show page 2's rules.
+            Timer ok = new Timer();
+            ok.Interval = 200;
+            ok.Tick += delegate
+            {
+                Form top = Application.OpenForms[Application.OpenForms.Count - 1];
+                if (top is FuzzyVariableEditor) top.DialogResult = DialogResult.OK;
+            };
+            ok.Start();
+            Call(Editor, "edit_scale", Get<Panel>(Editor, "panel1").Controls["btn_edit_col_3"], EventArgs.Empty);
+            ok.Stop();
+            combo = (FuzzyScaleComboBox)Get<Panel>(Editor, "panel1").Controls["fscb_11_3"];
+            Assert.Equal(root.FuzzyScale.Values[2].Number, combo.SelectedFuzzyNumber);
+            Assert.Equal(root.FuzzyScale.Values[2].Number, root.BaseRules.Rules[10].OutputVariable);
         }
 
         [Fact]

@@ -668,6 +668,7 @@ namespace FuzzyComponents
 
             ToolTip ttip_h = new ToolTip();
             ttip_h.SetToolTip(new_h_btn, Strings.strRuleTriggeringDegrees);
+            new_h_btn.Tag = ttip_h;
             panel_controls.Add(new_h_btn);
 
             #endregion // Spawn cols
@@ -702,6 +703,7 @@ namespace FuzzyComponents
                 Button new_btn = new Button();
                 ToolTip ttip = new ToolTip();
                 ttip.SetToolTip(new_btn, this.DelRowTooltipText);
+                new_btn.Tag = ttip;
                 Label new_l_num = new Label();
                 Label new_l_h = new Label();
                 PictureBox new_pb = new PictureBox();
@@ -831,7 +833,23 @@ namespace FuzzyComponents
             // Everything is built into a list first and then added in one call inside
             // SuspendLayout, so the panel lays out once instead of once for each control.
             panel1.SuspendLayout();
+            Control[] old_controls = new Control[this.panel1.Controls.Count];
+            this.panel1.Controls.CopyTo(old_controls, 0);
             this.panel1.Controls.Clear();
+            // Display runs from handlers of the old controls (a delete button's Click, the page
+            // box's Leave while a rule control is being clicked), so they are disposed only after
+            // the current event has been handled.
+            MethodInvoker dispose_old = delegate
+            {
+                foreach (Control old in old_controls)
+                {
+                    if (old.Tag is ToolTip)
+                        ((ToolTip)old.Tag).Dispose();
+                    old.Dispose();
+                }
+            };
+            if (IsHandleCreated) BeginInvoke(dispose_old);
+            else dispose_old();
             this.panel1.Controls.AddRange(panel_control_list);
             panel1.ResumeLayout(false);
 
@@ -844,6 +862,8 @@ namespace FuzzyComponents
 
             if (draw_notification)
                 this.groupBox1.Controls.Remove(prdel);
+            prdel.Font.Dispose();
+            prdel.Dispose();
 
             panel1.PerformLayout();
 
@@ -1306,9 +1326,11 @@ namespace FuzzyComponents
                     ffe.ShowDialog();
                     if (ffe.DialogResult == DialogResult.Cancel)
                     {
+                        ffe.Dispose();
                         return;
                     }
                     scale = ffe.GetFuzzyScale();
+                    ffe.Dispose();
                     // When a scale changes, every rule term that is not unknown is mapped to the
                     // closest term of the new scale, so rules never point to terms the scale no
                     // longer has. Unknown terms are left alone.
@@ -1354,11 +1376,11 @@ namespace FuzzyComponents
                         col.ComboBoxList[j].FuzzyScale = scale;
                         if (i == this.BaseScale.Length)
                         {
-                            col.ComboBoxList[j].SelectedFuzzyNumber = this.BaseRules.Rules[j].OutputVariable;
+                            col.ComboBoxList[j].SelectedFuzzyNumber = this.BaseRules.Rules[(this.actual_page - 1) * this.lines_per_page + j].OutputVariable;
                         }
                         else
                         {
-                            col.ComboBoxList[j].SelectedFuzzyNumber = this.BaseRules.Rules[j].InputVariables[i];
+                            col.ComboBoxList[j].SelectedFuzzyNumber = this.BaseRules.Rules[(this.actual_page - 1) * this.lines_per_page + j].InputVariables[i];
                         }
                     }
 
@@ -1366,6 +1388,7 @@ namespace FuzzyComponents
                     // up through checkWarning and the FuzzyScaleEdited listeners.
                     if (i == (this.sloupce.Count - 1))
                     {
+                        ResultScaleChanged(this, scale);
                         updatePanel();
                     }
 
@@ -1971,6 +1994,7 @@ namespace FuzzyComponents
             dialog.labelClassificationConfidence.Text = Math.Round(classConsensus, Settings.MembershipValueRoundTo).ToString(Thread.CurrentThread.CurrentUICulture);
 
             dialog.ShowDialog();
+            dialog.Dispose();
         }
 
         private void buttonEditWeights_Click(object sender, EventArgs e)
@@ -1986,10 +2010,12 @@ namespace FuzzyComponents
             // dialog replace the node's weights.
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {
+                dialog.Dispose();
                 return;
             }
             
             this.EditedNode.SugenoWOWAWeights = dialog.EditedWeights;
+            dialog.Dispose();
 
             updatePanel();
 
@@ -2029,6 +2055,7 @@ namespace FuzzyComponents
                 OnSelectedItemChanged(this, new FuzzyScaleComboBox());
                 OnChangesToSave(this, EventArgs.Empty);
             }
+            dialog.Dispose();
         }
 
         void ClassificationImage(object sender, EventArgs e)
