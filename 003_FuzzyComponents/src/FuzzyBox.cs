@@ -90,6 +90,7 @@ namespace FuzzyComponents
                         ValueChanged(this, EventArgs.Empty);
                 }
             }
+            FNEditor.Dispose();
         }
 
         public override string Text 
