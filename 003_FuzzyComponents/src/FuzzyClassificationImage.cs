@@ -53,11 +53,11 @@ namespace FuzzyComponents
             e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
 
-            // The plot area is derived from the area being painted: it is shifted 10 right and 11
+            // The plot area is derived from the panel's client area: it is shifted 10 right and 11
             // up, then shrunk by 40 on left and right and by 22 on top and bottom. For a 375 by
             // 339 panel this gives a 295 by 295 square at (50, 11).
-            Rectangle innerRect = e.ClipRectangle;
-            innerRect = new Rectangle(innerRect.Location, e.ClipRectangle.Size);
+            Rectangle innerRect = panelImage.ClientRectangle;
+            innerRect = new Rectangle(innerRect.Location, innerRect.Size);
             innerRect.Offset(10, -11);
             innerRect.Inflate(-40, -22);
 
@@ -167,6 +167,11 @@ namespace FuzzyComponents
                 }
             }
 
+            pblack.Dispose();
+            pgray.Dispose();
+            psilver.Dispose();
+            stdFormat.Dispose();
+
         }
 
         /// <summary>
@@ -236,6 +241,10 @@ namespace FuzzyComponents
                 g.DrawEllipse(pblack, x - CircleSize / 2, y - CircleSize / 2, CircleSize, CircleSize);
                 g.FillEllipse(b, x - CircleSize / 2, y - CircleSize / 2, CircleSize, CircleSize);
             }
+
+            psim.Dispose();
+            if (ClassIndex > 2)
+                b.Dispose();
         }
 
         /// <summary>
