@@ -47,7 +47,15 @@ namespace FuzzyComponents
                 classMembershipDegrees = new double[classNames.Length];
 
             SuspendLayout();
-            Controls.Clear();
+            while (Controls.Count > 0)
+            {
+                Control child = Controls[0];
+                Font ownFont = (child is Label && child.Font != Font) ? child.Font : null;
+                Controls.RemoveAt(0);
+                child.Dispose();
+                if (ownFont != null)
+                    ownFont.Dispose();
+            }
 
             for (int i = 0; i < classNames.Length; i++)
             {
