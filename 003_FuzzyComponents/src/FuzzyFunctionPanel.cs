@@ -164,7 +164,8 @@ namespace FuzzyComponents
             Pen pen=new Pen(Brushes.Black);
             int sizeh = 3*height-4;
             g.DrawLine(pen, new Point(width, 0), new Point(width, sizeh));
-            g.DrawLine(pen, new Point(width, sizeh), new Point(Size.Width+5, sizeh));
+            g.DrawLine(pen, new Point(width, sizeh), new Point(size.Width+5, sizeh));
+            pen.Dispose();
             
         }
 
