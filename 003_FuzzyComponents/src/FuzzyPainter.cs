@@ -254,8 +254,9 @@ namespace FuzzyComponents
             #region Background
 
 
-            Graphics.FillRectangle(new SolidBrush(BackgroundColor), 
-                new Rectangle(Position, Size));
+            using (SolidBrush backgroundBrush = new SolidBrush(BackgroundColor))
+                Graphics.FillRectangle(backgroundBrush, 
+                    new Rectangle(Position, Size));
             #endregion
 
             #region Axes
@@ -303,8 +304,7 @@ namespace FuzzyComponents
             #region Main axes
 
             float penWidth = Settings.MainAxesLineWidth;
-            Pen pen = new Pen(Color.Black, penWidth);
-
+            using (Pen pen = new Pen(Color.Black, penWidth))
             try
             {
                 float heightModificator = 0;
@@ -463,7 +463,7 @@ namespace FuzzyComponents
 
             // The array is empty when every step was trimmed, and the caller then draws nothing
             // for this run.
-            PointF[] NewLines = new PointF[EndIndex - StartIndex + 1];
+            PointF[] NewLines = new PointF[Math.Max(0, EndIndex - StartIndex + 1)];
             if (NewLines.Length == 0) return NewLines;
             Array.Copy(Lines, StartIndex, NewLines, 0, EndIndex - StartIndex + 1);
             if (IsPointInCircle(NewLines[0], CircleCenter, CircleRadius))
@@ -492,10 +492,11 @@ namespace FuzzyComponents
             else return Point.X;
         }
 
-        private void SetY(PointF Point, float NewValue)
+        private PointF WithY(PointF Point, float NewValue)
         {
             if (Transformation != PainterTransformation.Rotated) Point.Y = NewValue;
             else Point.X = NewValue;
+            return Point;
         }
 
         /// <summary>
@@ -546,10 +547,11 @@ namespace FuzzyComponents
                     // to the jump's last point.
                     int i = 0, j = 0, k = 0;
                     PointF[] Segment;
-                    Pen SolidCircleBorderPen = new Pen(Style.Border.Color, 1f);
+                    using (Pen SolidCircleBorderPen = new Pen(Style.Border.Color, 1f))
+                    using (Pen DotCircleBorder = new Pen(Style.Border.Color, 1f))
+                    using (Brush DotCircleFill = new SolidBrush(Style.Border.Color))
+                    {
                     SolidCircleBorderPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                    Pen DotCircleBorder = new Pen(Style.Border.Color, 1f);
-                    Brush DotCircleFill = new SolidBrush(Style.Border.Color);
                     bool IsFirstSegment = false;
                     // Example: points (0,100),(50,100),(50,20),(100,20). At i = 2 the run is drawn
                     // from (0,100) to (46,100), the dashed line joins (50,100) and (50,20), a
@@ -608,15 +610,15 @@ namespace FuzzyComponents
                             PointF[] TwoVerticalPoints = new PointF[2] {
                                 new PointF(polygon[j].X, polygon[j].Y),
                                 new PointF(polygon[k].X, polygon[k].Y) };
-                            if (p_down)
+                            if (GetY(TwoVerticalPoints[0]) > GetY(TwoVerticalPoints[1]))
                             {
-                                SetY(TwoVerticalPoints[0], GetY(TwoVerticalPoints[0]) - 4);
-                                SetY(TwoVerticalPoints[1], GetY(TwoVerticalPoints[0]) + 4);
+                                TwoVerticalPoints[0] = WithY(TwoVerticalPoints[0], GetY(TwoVerticalPoints[0]) - 4);
+                                TwoVerticalPoints[1] = WithY(TwoVerticalPoints[1], GetY(TwoVerticalPoints[1]) + 4);
                             }
                             else
                             {
-                                SetY(TwoVerticalPoints[0], GetY(TwoVerticalPoints[0]) + 4);
-                                SetY(TwoVerticalPoints[1], GetY(TwoVerticalPoints[0]) - 4);
+                                TwoVerticalPoints[0] = WithY(TwoVerticalPoints[0], GetY(TwoVerticalPoints[0]) + 4);
+                                TwoVerticalPoints[1] = WithY(TwoVerticalPoints[1], GetY(TwoVerticalPoints[1]) - 4);
                             }
                             Graphics.DrawLines(SolidCircleBorderPen, TwoVerticalPoints);
 
@@ -659,6 +661,7 @@ namespace FuzzyComponents
                         if (IsFirstSegment == true)
                             Segment = EndLineBeforeCircle(Segment, Segment[0], 4);
                         Graphics.DrawLines(Style.Border, Segment);
+                    }
                     }
                 }
             }
@@ -723,10 +726,11 @@ namespace FuzzyComponents
                 try
                 {
                     string s = Math.Round(MinX + x, 2).ToString(Thread.CurrentThread.CurrentUICulture);
+                    using (SolidBrush numbersBrush = new SolidBrush(NumbersColor))
                     Graphics.DrawString(
                         s,
                         NumbersFont,
-                        new SolidBrush(NumbersColor),
+                        numbersBrush,
                         (int)(Position.X + x * scaleX),
                         pY, sf);
                 }
@@ -765,8 +769,9 @@ namespace FuzzyComponents
                 try
                 {
                     Graphics.MeasureString(yString, NumbersFont);
-                    Graphics.DrawString(yString, NumbersFont,
-                        new SolidBrush(NumbersColor), 0, YPosition);
+                    using (SolidBrush numbersBrush = new SolidBrush(NumbersColor))
+                        Graphics.DrawString(yString, NumbersFont,
+                            numbersBrush, 0, YPosition);
 
                 }
                 catch { }
@@ -788,7 +793,8 @@ namespace FuzzyComponents
 
             // This font is two points smaller and is used for sub- and superscripts. A description
             // font of 2 points or less makes this constructor throw.
-            Font descriptionSubOrSuperscriptableFont = new Font(DescriptionFont.FontFamily, DescriptionFont.Size - 2, FontStyle.Regular);
+            using (Font descriptionSubOrSuperscriptableFont = new Font(DescriptionFont.FontFamily, DescriptionFont.Size - 2, FontStyle.Regular))
+            {
 
             TextParts parts = TextParts.ExtractStringWithSubAndSuperscripts(Description, DescriptionFont, descriptionSubOrSuperscriptableFont, 5, -5, new SolidBrush(DescriptionColor));
 
@@ -801,6 +807,7 @@ namespace FuzzyComponents
             int minX = 0;
             int maxX = Position.X + Size.Width + this.PaddingLeft;
             parts.DrawStringCentered( Graphics, textX, textY, minX, maxX);
+            }
         }
 
         /// <summary>
