@@ -91,6 +91,8 @@ namespace FuzzyComponents
             string b_Width = xBorder.Attributes["Width"].Value;
 
             FuzzyPanelStyle ReturnValue = new FuzzyPanelStyle();
+            ReturnValue.Filling.Dispose();
+            ReturnValue.Border.Dispose();
             if (f_HatchStyle == "None")
             {
                 ReturnValue.Filling = new SolidBrush(Color.FromArgb(int.Parse(f_Color)));
