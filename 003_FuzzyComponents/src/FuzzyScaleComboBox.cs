@@ -217,11 +217,11 @@ namespace FuzzyComponents
 			if (Parent != null) 
 			{
 				if (previewVisible) return;
-				// The preview goes to the right of the list, or to its left when a box of the
-				// list's width would pass the parent's right edge; e.g. at X 300, width 150 and
-				// parent width 500, it goes at 300 - preview width.
+				// The preview goes to the right of the list, or to its left when the preview
+				// would pass the parent's right edge; e.g. at X 300, width 150, preview width 100
+				// and parent width 500, it goes at 300 - preview width.
 				int px = Location.X + Size.Width;
-				if (Parent.Size.Width < px + Size.Width)
+				if (Parent.Size.Width < px + PreviewSize.Width)
 					px = Location.X - PreviewSize.Width;
 				Preview.Location = new Point(
 					px, Location.Y);
