@@ -301,6 +301,7 @@ namespace FuzzyComponents
                     selectedTextBox.Focus();
                 }
                 catch { }
+                this.FuzzyScaleChanged();
                 UpdateUndoObject();
                 loading = false;
                 return;
@@ -435,6 +436,8 @@ namespace FuzzyComponents
         /// </summary>
         private void ClearAllValues()
         {
+            for (int i = panelValues.Controls.Count - 1; i >= 0; i--)
+                panelValues.Controls[i].Dispose();
             panelValues.Controls.Clear();
             valuesCount = 0;
             selectedValue = 1;
@@ -822,6 +825,7 @@ namespace FuzzyComponents
                 this.SetFuzzyScale(fs);
                 newScaleCreated = true;
             }
+            f.Dispose();
             FuzzyScaleChanged();
         }
 
@@ -844,6 +848,7 @@ namespace FuzzyComponents
                 this.SetFuzzyScale(fs, true);
                 UpdateUndoObject();
             }
+            f.Dispose();
         }
 
         /// <summary>
@@ -868,12 +873,12 @@ namespace FuzzyComponents
         {
             IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             if (!d.GetDataPresent("FuzzME.LinguisticScaleXml")) return;
-            CreateUndoRecord();
             bool blank = GetFuzzyScale().Values.Length == 0;
             if (!blank && MessageBox.Show(Strings.strScaleWillBeReplaced,
                 pasteScaleToolStripMenuItem.Text, MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Question) == DialogResult.Cancel)
                 return;
+            CreateUndoRecord();
             string xml = d.GetData("FuzzME.LinguisticScaleXml").ToString();
             this.SetFuzzyScale(FuzzyScale.LoadFromXml(xml), true);
             UpdateUndoObject();
