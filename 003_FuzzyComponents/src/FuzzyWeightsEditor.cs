@@ -117,7 +117,11 @@ namespace FuzzyComponents
             int Row = 0;
 
             Autorefresh = false;
+            Control[] oldControls = new Control[panelWeights.Controls.Count];
+            panelWeights.Controls.CopyTo(oldControls, 0);
             panelWeights.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+                oldControl.Dispose();
 
             panelWeights.SuspendLayout();
 
@@ -284,10 +288,21 @@ namespace FuzzyComponents
                                                       (!Normalizable ? false :
                                                       EditedWeights.AreNormalized());
 
-            // Message text is chosen here only when every weight is correct. Otherwise the earlier
-            // text remains, and FuzzyWeightsChanged sets it after this call.
-            if (ok)
-                if (!Normalizable)
+            // Message text and the repair action are chosen here for incorrect weights as well;
+            // FuzzyWeightsChanged may still override them after this call.
+            if (!ok)
+            {
+                labelError.Text = Strings.errWeightsArentCorrect;
+                buttonRepair.Text = Strings.strRepair;
+
+                buttonRepair.Location = 
+                    new Point(labelError.Location.X + labelError.Size.Width + 5, buttonRepair.Location.Y);
+                buttonRepair.Click -= NormalizeWeights;
+                buttonRepair.Click -= CreateUniformWeights;
+                buttonRepair.Click -= CorrectWeights;
+                buttonRepair.Click += CorrectWeights;
+            }
+            else if (!Normalizable)
                 {
                     if (!EditedWeights.AreOnCorrectInterval())
                     {
@@ -367,7 +382,7 @@ namespace FuzzyComponents
             string s = System.IO.File.ReadAllText(FileName);
             FuzzyWeights fw;
 
-            if (System.IO.Path.GetExtension(FileName).ToUpper() == ".CRISPWEIGHTS")
+            if (System.IO.Path.GetExtension(FileName).ToUpperInvariant() == ".CRISPWEIGHTS")
                 fw = CrispWeights.LoadFromXml(s).ToFuzzyWeights();
             else
                 fw = FuzzyWeights.LoadFromXml(s);
