@@ -132,10 +132,9 @@ namespace FuzzyComponents
             if (ChangesToSave != null)
             {
                 ChangesToSave(this, ChangeType);
-                // The buttons are only rechecked when someone is subscribed to ChangesToSave.
-                Check_buttons();
-                
             }
+            // The buttons are rechecked whether or not anyone is subscribed to ChangesToSave.
+            Check_buttons();
         }
 
         /// <summary>
@@ -525,9 +524,9 @@ namespace FuzzyComponents
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
 
-                // Clearing SelectedNode stops AfterSelect from firing for a stale node.
-                // _SelectedTreeViewNode keeps the parent that was set above.
-                _TreeView.SelectedNode = null;
+                // The view selection follows _SelectedTreeViewNode, which holds the parent set
+                // above, or null when nothing is left to select.
+                _TreeView.SelectedNode = _SelectedTreeViewNode;
             }
 
             _TreeView.Focus();
@@ -695,6 +694,12 @@ namespace FuzzyComponents
                 _SelectedTreeViewNode.ForeColor = Color.Black;
                 _SelectedTreeViewNode.ImageIndex = 8;
                 _SelectedTreeViewNode.SelectedImageIndex = 8;
+            }
+            if (node is ChoquetNode)
+            {
+                _SelectedTreeViewNode.ForeColor = Color.Black;
+                _SelectedTreeViewNode.ImageIndex = 9;
+                _SelectedTreeViewNode.SelectedImageIndex = 9;
             }
             if (node is InferenceNode)
             {
