@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 using FuzzyMath;
 
 namespace FuzzyComponents.Graphs.R
@@ -51,7 +52,7 @@ namespace FuzzyComponents.Graphs.R
             Interval XUniverse = GetXUniverse();
             Interval YUniverse = GetYUniverse();
 
-            sb.Append(String.Format("plot(c({0}, {1}), c({2}, {3}), ", XUniverse.Min, XUniverse.Max, YUniverse.Min, YUniverse.Max));
+            sb.Append(String.Format(CultureInfo.InvariantCulture, "plot(c({0}, {1}), c({2}, {3}), type='n', ", XUniverse.Min, XUniverse.Max, YUniverse.Min, YUniverse.Max));
             sb.AppendLine(String.Format("main='{0}', xlab='{1}')", RTools.EscapeString(GraphTitle), RTools.EscapeString(this.AxisTitleX)));
             for (int j = 0; j < Functions.Count; j++)
             {
