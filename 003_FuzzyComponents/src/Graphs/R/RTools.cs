@@ -85,7 +85,7 @@ namespace FuzzyComponents.Graphs.R
 
         public static string EscapeString(string s)
         {
-            return s.Replace("'", "\\'");
+            return s.Replace("\\", "\\\\").Replace("'", "\\'");
         }
     }
 }
