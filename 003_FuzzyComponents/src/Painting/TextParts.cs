@@ -105,8 +105,11 @@ namespace FuzzyComponents.Painting
             // MeasureTrailingSpaces makes trailing blanks count toward the width, so a run that
             // ends in a space still pushes the next run along by that space. The offsets are not
             // added here; TextParts adds them.
-            return g.MeasureString(this.Text, Font, new PointF(0, 0), new
-                System.Drawing.StringFormat(System.Drawing.StringFormatFlags.MeasureTrailingSpaces));
+            using (System.Drawing.StringFormat sf = new
+                System.Drawing.StringFormat(System.Drawing.StringFormatFlags.MeasureTrailingSpaces))
+            {
+                return g.MeasureString(this.Text, Font, new PointF(0, 0), sf);
+            }
         }
 
     }
@@ -322,10 +325,9 @@ namespace FuzzyComponents.Painting
                             {
                                 startIndexOfSubOrSuperscript = i + 2;
                                 // Braced content runs to the next '}' and is taken literally, so
-                                // markers inside it are not parsed. If no '}' follows, IndexOf
-                                // returns -1, the length becomes negative and Substring throws
-                                // ArgumentOutOfRangeException.
-                                subOrSuperscriptLength = s.IndexOf('}', startIndexOfSubOrSuperscript) - startIndexOfSubOrSuperscript;
+                                // markers inside it are not parsed. If no '}' follows, the
+                                // content runs to the end of the string.
+                                subOrSuperscriptLength = (s.IndexOf('}', startIndexOfSubOrSuperscript) < 0 ? s.Length : s.IndexOf('}', startIndexOfSubOrSuperscript)) - startIndexOfSubOrSuperscript;
                                 iPlus1 = startIndexOfSubOrSuperscript + subOrSuperscriptLength + 1;
                             }
                             else
@@ -352,7 +354,7 @@ namespace FuzzyComponents.Painting
                             if (s[i + 1] == '{')
                             {
                                 startIndexOfSubOrSuperscript = i + 2;
-                                subOrSuperscriptLength = s.IndexOf('}', startIndexOfSubOrSuperscript) - startIndexOfSubOrSuperscript;
+                                subOrSuperscriptLength = (s.IndexOf('}', startIndexOfSubOrSuperscript) < 0 ? s.Length : s.IndexOf('}', startIndexOfSubOrSuperscript)) - startIndexOfSubOrSuperscript;
                                 iPlus1 = startIndexOfSubOrSuperscript + subOrSuperscriptLength + 1;
                             }
                             else
