@@ -70,6 +70,7 @@ namespace FuzzyComponents
             e.Graphics.TranslateTransform(this.Width / 2, this.Height / 2);
             e.Graphics.RotateTransform(RotateAngle);
             e.Graphics.DrawString(NewText, this.Font, b, 0, 0);
+            b.Dispose();
 
             base.OnPaint(e);
         }
