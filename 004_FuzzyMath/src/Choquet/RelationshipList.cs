@@ -81,7 +81,7 @@ namespace FuzzyMath.Choquet
             for (int i = 0; i < CriteriaWeights.Length; i++)
             {
                 // Singletons get the criteria weights first; the power set loop below may then
-                // overwrite them with a matching relationship strength or with 0.
+                // overwrite them with a matching relationship strength.
                 m.AddMeasureFor(new SortedSet(new int[] { i }), CriteriaWeights[i]);
                 singletons.Add(i);
 
@@ -101,9 +101,12 @@ namespace FuzzyMath.Choquet
                 }
                 catch
                 {
-                    // Any exception, not only a missing relationship, gives the set a crisp 0, so
-                    // the result is defined for every subset.
-                    m.AddMeasureFor(powerset, new FuzzyNumber(0));
+                    // Any exception, not only a missing relationship, gives a non-singleton set a
+                    // crisp 0, so the result is defined for every subset.
+                    if (powerset.Count != 1)
+                    {
+                        m.AddMeasureFor(powerset, new FuzzyNumber(0));
+                    }
                 }
             }
 
