@@ -45,9 +45,9 @@ namespace FuzzyMath
         /// <returns></returns>
         public override LinearFuzzyNumber GetValueForInputs(LinearFuzzyNumber[] inputs)
         {
-            // Measure is dereferenced here before the null test below, so that test can only help
-            // a measure that has no sets.
-            if (this.Measure.SetsWithMeasures.Count == 0)
+            // A measure that has no sets gives an unknown value; a missing measure is reported by
+            // the test below.
+            if (this.Measure != null && this.Measure.SetsWithMeasures.Count == 0)
             {
                 return LinearFuzzyNumber.Unknown;
             }
