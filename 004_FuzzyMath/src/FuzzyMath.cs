@@ -731,11 +731,17 @@ namespace FuzzyMath
             // by Load before the reader is closed.
             StreamReader sr = new StreamReader(FileName, Encoding.UTF8, true);
 
-            doc.Load(sr);
+            AlternativesList result;
+            try
+            {
+                doc.Load(sr);
 
-            AlternativesList result = LoadFromXmlFile(doc, CheckSoftwareVersions);
-
-            sr.Close();
+                result = LoadFromXmlFile(doc, CheckSoftwareVersions);
+            }
+            finally
+            {
+                sr.Close();
+            }
 
             return result;
         }
@@ -906,6 +912,7 @@ namespace FuzzyMath
         public int Find(string SearchedText, int SearchFrom)
         {
             SearchedText = SearchedText.ToUpper();
+            if (Alternatives.Count == 0) throw new ApplicationException("Searched text not found.");
             if (SearchFrom < 0 || SearchFrom >= Alternatives.Count) SearchFrom = Alternatives.Count - 1;
             int s = SearchFrom;
             do
