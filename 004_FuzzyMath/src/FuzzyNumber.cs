@@ -328,18 +328,10 @@ namespace FuzzyMath
             {
                 // Only the first two parts are used; any text after a second ':' is dropped.
                 string[] certaintyTest = Text.Split(':');
-                try
-                {
-                    FuzzyNumber fn = new FuzzyNumber(LinearFuzzyNumber.Parse(certaintyTest[1], SignificantPointSeparator));
-                    fn.MembershipFunction = (MembershipFunctionType)Enum.Parse(typeof(MembershipFunctionType), certaintyTest[0]);
-                    return fn;
-                }
-                catch
-                {
-                    // On a failed parse the separator argument and the shape name are both
-                    // ignored; the part after the first ':' is read with the default separator.
-                    return new FuzzyNumber(LinearFuzzyNumber.Parse(certaintyTest[1]));
-                }
+                // A failed parse of the shape name or the points is passed on to the caller.
+                FuzzyNumber fn = new FuzzyNumber(LinearFuzzyNumber.Parse(certaintyTest[1], SignificantPointSeparator));
+                fn.MembershipFunction = (MembershipFunctionType)Enum.Parse(typeof(MembershipFunctionType), certaintyTest[0]);
+                return fn;
             }
         }
 
