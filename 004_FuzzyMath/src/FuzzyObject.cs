@@ -45,9 +45,9 @@ namespace FuzzyMath
         public static double Distance(FuzzyObject A, FuzzyObject B)
         {
 
-            // Both Min and Max arguments come from A only, so B's support is not checked against
+            // The range spanning the supports of both A and B is checked against
             // [0,1].
-            Interval range = new Interval(Math.Min(A.Support.Min, A.Support.Min), Math.Max(A.Support.Max, A.Support.Max));
+            Interval range = new Interval(Math.Min(A.Support.Min, B.Support.Min), Math.Max(A.Support.Max, B.Support.Max));
             if (!Interval.UnitInterval.Contains(range, Settings.ComparePrecision))
             {
                 throw new ApplicationException("For fuzzy sets dissimmilarity measuring, the default universe [0,1] was selected. "
