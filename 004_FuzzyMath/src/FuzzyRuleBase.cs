@@ -80,6 +80,12 @@ namespace FuzzyMath
             try
             {
                 newFuzzyBase.ElseValue = FuzzyNumber.Parse(node_FuzzyBase.Attributes["ElseValue"].Value);
+            }
+            catch
+            {
+            }
+            try
+            {
                 // Any type other than "NoHitOnly" loads as ElseRule.
                 if(node_FuzzyBase.Attributes["ElseValueType"].Value == "NoHitOnly")
                 {
