@@ -330,9 +330,8 @@ namespace FuzzyMath
             LinguisticApproximationDetails details = new LinguisticApproximationDetails();
             details.FuzzyDistanceMethod = this.FuzzyDistanceMethod;
 
-            // This reset is sign-adjusted, so under similarity it starts at -MaxValue, unlike the
-            // other methods.
-            DifferenceFromTheSecondBestFitting = AdjustMeasureValueForMinimalization(double.MaxValue);
+            // This reset starts the gap at double.MaxValue, as in the other methods.
+            DifferenceFromTheSecondBestFitting = double.MaxValue;
 
             if (Scale.Values.Length == 0)
             {
