@@ -41,8 +41,8 @@ namespace FuzzyMath
 		public override double Membership(double x)
 		{
 			// this should be maximum of all memberships...
-			double Result = double.MinValue;
-			// An empty set returns double.MinValue, not 0.
+			double Result = 0;
+			// An empty set returns 0.
 			foreach(CuttedFuzzyNumber number in CuttedFuzzyNumbers) 
 			{
 				Result = Math.Max(Result,number.Membership(x));
