@@ -19,7 +19,7 @@ namespace FuzzyMath
         {
             // Keeps text on one line and escapes single quotes so it cannot break the quoted FIS
             // values; commas become dots because the format separates values with commas.
-            return Text.Replace("\n", " ").Replace("\r", "").Replace("'","\\'").Replace(",",".");
+            return Text.Replace("\n", " ").Replace("\r", "").Replace("'","''").Replace(",",".");
         }
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace FuzzyMath
 		public static string GetVariableText(GoalTreeNode Node) 
 		{
             System.Text.StringBuilder Result = new System.Text.StringBuilder();
-            Result.AppendLine("Name='"+Node.Name+"'");
+            Result.AppendLine("Name='"+NoNewLine(Node.Name)+"'");
             // Every variable is declared on [0 1], whatever its scale holds.
             Result.AppendLine("Range=[0 1]");
             Result.AppendLine("NumMFs="+Node.FuzzyScale.Values.Length);
