@@ -41,7 +41,7 @@ namespace FuzzyMath
 			{
 				Points[i] = new PointF(
 					CanvasStartPosition.X + (float)Points[i].X * (float)scaleX,
-					CanvasStartPosition.Y + (float)scaleY - (float)Points[i].Y * (float)scaleY);
+					CanvasStartPosition.Y + (float)CanvasSize.Height - (float)Points[i].Y * (float)scaleY);
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace FuzzyMath
 					break;
 			}
 			int zerosInBack = 0;
-			for (int i = Points.Length - 1; i > 1; i--)
+			for (int i = Points.Length - 1; i > Math.Max(1, zerosInFront); i--)
 			{
 				if (Points[i].Y == 0 && Points[i - 1].Y == 0)
 					zerosInBack++;
