@@ -35,7 +35,7 @@ namespace FuzzyMath
 
 		public override LinearFuzzyNumber GetValueForInputs(LinearFuzzyNumber[] inputs)
 		{
-			if (Weights.Weights.Count == 0 && inputs.Length == 0)
+			if (Weights != null && Weights.Weights.Count == 0 && inputs.Length == 0)
 				return LinearFuzzyNumber.Unknown;
 
 			if (Weights == null || Weights.Weights.Count == 0)
