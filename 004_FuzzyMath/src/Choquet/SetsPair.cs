@@ -42,10 +42,10 @@ namespace FuzzyMath.Choquet
         public bool ContainsSets(Set Set1, Set Set2)
         {
             // When both arguments are the same set, the pair matches only if its two sets are also
-            // equal to each other.
+            // equal to each other and to that set.
             if (Set1.Equals(Set2))
             {
-                return this.Set1.Equals(this.Set2);
+                return this.Set1.Equals(this.Set2) && ContainsSet(Set1);
             }
             else
             {
