@@ -52,7 +52,8 @@ namespace ChoquetMath
                 }
                 catch
                 {
-                    Moebius.AddMeasureFor(set, new FuzzyNumber(0.0));
+                    if (set.Count != 1)
+                        Moebius.AddMeasureFor(set, new FuzzyNumber(0.0));
                 }
             }
 
