@@ -505,18 +505,18 @@ namespace FuzzyComponents
             
             #region Wait Notification
             this.editorIsLoading = true;
-            Label prdel = new Label();
-            prdel.Location = new System.Drawing.Point(this.panel1.Location.X + (int)Math.Floor((double)(this.panel1.Width / 2)) - 74, this.panel1.Location.Y + (int)Math.Floor((double)(this.panel1.Height / 2)) - 26);
-            prdel.AutoSize = true;
-            prdel.Text = busy_notif;
+            Label busy_label = new Label();
+            busy_label.Location = new System.Drawing.Point(this.panel1.Location.X + (int)Math.Floor((double)(this.panel1.Width / 2)) - 74, this.panel1.Location.Y + (int)Math.Floor((double)(this.panel1.Height / 2)) - 26);
+            busy_label.AutoSize = true;
+            busy_label.Text = busy_notif;
             
-            prdel.Font = new Font("Microsoft Sans Serif",35);
-            prdel.ForeColor = Color.Red;
+            busy_label.Font = new Font("Microsoft Sans Serif",35);
+            busy_label.ForeColor = Color.Red;
 
             if(draw_notification)
             {
-                this.groupBox1.Controls.Add(prdel);
-                prdel.BringToFront();
+                this.groupBox1.Controls.Add(busy_label);
+                busy_label.BringToFront();
                 this.groupBox1.PerformLayout();
             }
             // The busy label is pumped onto the screen before the long control build starts,
@@ -861,9 +861,9 @@ namespace FuzzyComponents
             this.Cursor = Cursors.Default;
 
             if (draw_notification)
-                this.groupBox1.Controls.Remove(prdel);
-            prdel.Font.Dispose();
-            prdel.Dispose();
+                this.groupBox1.Controls.Remove(busy_label);
+            busy_label.Font.Dispose();
+            busy_label.Dispose();
 
             panel1.PerformLayout();
 
