@@ -57,7 +57,6 @@ namespace FuzzyComponents
             // up, then shrunk by 40 on left and right and by 22 on top and bottom. For a 375 by
             // 339 panel this gives a 295 by 295 square at (50, 11).
             Rectangle innerRect = panelImage.ClientRectangle;
-            innerRect = new Rectangle(innerRect.Location, innerRect.Size);
             innerRect.Offset(10, -11);
             innerRect.Inflate(-40, -22);
 

@@ -230,20 +230,28 @@ namespace FuzzyComponents
             CheckIfWeightsAreNormalized();
             if (!fb.IsCorrect())
             {
-                labelError.Text = Strings.errWeightsArentCorrect;
-                buttonRepair.Text = Strings.strRepair;
-
-                buttonRepair.Location = new Point(labelError.Location.X + labelError.Size.Width + 5, buttonRepair.Location.Y);
-                // All three handlers are removed before one is added, so repeated calls never
-                // stack handlers. Removing a handler that isn't attached does nothing.
-                buttonRepair.Click -= NormalizeWeights;
-                buttonRepair.Click -= CreateUniformWeights;
-                buttonRepair.Click -= CorrectWeights;
-                buttonRepair.Click += CorrectWeights;
+                OfferCorrectWeights();
 
                 labelError.Visible = true;
                 buttonRepair.Visible = true;
             }
+        }
+
+        /// <summary>
+        /// Sets the incorrect-weights message and makes the repair button run CorrectWeights.
+        /// </summary>
+        private void OfferCorrectWeights()
+        {
+            labelError.Text = Strings.errWeightsArentCorrect;
+            buttonRepair.Text = Strings.strRepair;
+
+            buttonRepair.Location = new Point(labelError.Location.X + labelError.Size.Width + 5, buttonRepair.Location.Y);
+            // All three handlers are removed before one is added, so repeated calls never
+            // stack handlers. Removing a handler that isn't attached does nothing.
+            buttonRepair.Click -= NormalizeWeights;
+            buttonRepair.Click -= CreateUniformWeights;
+            buttonRepair.Click -= CorrectWeights;
+            buttonRepair.Click += CorrectWeights;
         }
 
         /// <summary>
@@ -292,15 +300,7 @@ namespace FuzzyComponents
             // FuzzyWeightsChanged may still override them after this call.
             if (!ok)
             {
-                labelError.Text = Strings.errWeightsArentCorrect;
-                buttonRepair.Text = Strings.strRepair;
-
-                buttonRepair.Location = 
-                    new Point(labelError.Location.X + labelError.Size.Width + 5, buttonRepair.Location.Y);
-                buttonRepair.Click -= NormalizeWeights;
-                buttonRepair.Click -= CreateUniformWeights;
-                buttonRepair.Click -= CorrectWeights;
-                buttonRepair.Click += CorrectWeights;
+                OfferCorrectWeights();
             }
             else if (!Normalizable)
                 {

@@ -85,14 +85,9 @@ namespace FuzzyComponents
             // Both panels start from the weights default; the two defaults are built identically,
             // so the values panel loses nothing here.
             fuzzyPanelWeights.DefaultStyle = WeightedAverageNodeEditor.DefaultWeightsStyle;
-            // This handler is also attached in InitializeComponent, so it is detached first to
-            // leave a single subscription on each panel.
-            fuzzyPanelWeights.StyleEdited -= new EventHandler(FuzzyPanelStyleEdited);
-            fuzzyPanelWeights.StyleEdited += new EventHandler(FuzzyPanelStyleEdited);
+            // FuzzyPanelStyleEdited is attached to both panels in InitializeComponent, once each.
 
             fuzzyPanelValues.DefaultStyle = WeightedAverageNodeEditor.DefaultWeightsStyle;
-            fuzzyPanelValues.StyleEdited -= new EventHandler(FuzzyPanelStyleEdited);
-            fuzzyPanelValues.StyleEdited += new EventHandler(FuzzyPanelStyleEdited);
             
         }
 

@@ -327,7 +327,8 @@ namespace FuzzyComponents.Painting
                                 // Braced content runs to the next '}' and is taken literally, so
                                 // markers inside it are not parsed. If no '}' follows, the
                                 // content runs to the end of the string.
-                                subOrSuperscriptLength = (s.IndexOf('}', startIndexOfSubOrSuperscript) < 0 ? s.Length : s.IndexOf('}', startIndexOfSubOrSuperscript)) - startIndexOfSubOrSuperscript;
+                                int closingBrace = s.IndexOf('}', startIndexOfSubOrSuperscript);
+                                subOrSuperscriptLength = (closingBrace < 0 ? s.Length : closingBrace) - startIndexOfSubOrSuperscript;
                                 iPlus1 = startIndexOfSubOrSuperscript + subOrSuperscriptLength + 1;
                             }
                             else
@@ -354,7 +355,8 @@ namespace FuzzyComponents.Painting
                             if (s[i + 1] == '{')
                             {
                                 startIndexOfSubOrSuperscript = i + 2;
-                                subOrSuperscriptLength = (s.IndexOf('}', startIndexOfSubOrSuperscript) < 0 ? s.Length : s.IndexOf('}', startIndexOfSubOrSuperscript)) - startIndexOfSubOrSuperscript;
+                                int closingBrace = s.IndexOf('}', startIndexOfSubOrSuperscript);
+                                subOrSuperscriptLength = (closingBrace < 0 ? s.Length : closingBrace) - startIndexOfSubOrSuperscript;
                                 iPlus1 = startIndexOfSubOrSuperscript + subOrSuperscriptLength + 1;
                             }
                             else
