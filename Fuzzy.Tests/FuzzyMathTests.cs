@@ -39,6 +39,9 @@ namespace Fuzzy.Tests
             LinearFuzzyNumber vb = b.GetValue();
             Assert.Equal(0.25 + 0.75 * 0.4, vb.Support.Min, 3);
             Assert.Equal(0.25 + 0.75 * 0.6, vb.Support.Max, 3);
+            // Membership 1 is first reached at the kernel's minimum and last left at its maximum.
+            Assert.Equal(vb.Kernel.Min, vb.LeftPseudoinversion(1));
+            Assert.Equal(vb.Kernel.Max, vb.RightPseudoinversion(1));
         }
 
         [Fact]

@@ -226,7 +226,7 @@ namespace FuzzyMath
 			double epsilon = Settings.ComparePrecision;
 			
 			if (y == 1)
-				return this.Kernel.Max;	
+				return this.Kernel.Min;	
 
 			if (y == 0)
 				return this.Support.Min;	
@@ -255,7 +255,7 @@ namespace FuzzyMath
 			double epsilon = Settings.ComparePrecision;
 			
 			if (y == 1)
-				return this.Kernel.Min;	
+				return this.Kernel.Max;	
 
 			if (y == 0)
 				return this.Support.Max;	
