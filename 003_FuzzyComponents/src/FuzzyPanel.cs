@@ -675,6 +675,7 @@ namespace FuzzyComponents
         {
             designByDrawingAllowed = true;
             designByDrawingFuzzyNumberKernelReached = false;
+            designByDrawingArray = null;
             this.MouseDown += new MouseEventHandler(DesignByDrawingMouseButtonDown);
             this.MouseUp += new MouseEventHandler(DesignByDrawingMouseButtonUp);            
             this.MouseMove += new MouseEventHandler(DesignByDrawingMouseMove);
@@ -703,8 +704,16 @@ namespace FuzzyComponents
             
             Rectangle r = new Rectangle(painter.Position, painter.Size);
             // One membership value per pixel column. The array is created at mouse-down, so
-            // finishing before any press (for example through CancelDesigningByDrawing) finds it
-            // null or left over from an earlier drawing.
+            // finishing before any press (through CancelDesigningByDrawing) has nothing drawn
+            // and reports no result.
+            if (designByDrawingArray == null)
+            {
+                if (designByDrawingFinished != null)
+                {
+                    designByDrawingFinished(this, null, Canceled);
+                }
+                return;
+            }
             double[] dx = new double[designByDrawingArray.Length];
             int i;
             for (i = 0; i < dx.Length; i++)
