@@ -105,5 +105,38 @@ namespace Fuzzy.Tests
             Assert.Equal(-1, CriterionValue.Universe.Min);
             Assert.Equal(2, CriterionValue.Universe.Max);
         }
+
+        [Fact]
+        public void DrawingCancelledBeforeAnyPressReportsNoShape()
+        {
+            bool canceled = false;
+            FuzzyObject drawn = null;
+            CriterionValue.DesignByDrawingFinished += (s, r, c) => { drawn = r; canceled = c; };
+            CriterionValue.DesignFuzzySetByDrawing();
+            CriterionValue.CancelDesigningByDrawing();
+            Assert.True(canceled);
+            Assert.Null(drawn);
+
+            // A finished drawing is not reported again by a later cancel.
+            CriterionValue.DesignFuzzySetByDrawing();
+            Call(CriterionValue, "DesignByDrawingMouseButtonDown", CriterionValue, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Call(CriterionValue, "DesignByDrawingMouseButtonUp", CriterionValue, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0));
+            Assert.False(canceled);
+            Assert.IsType<FuzzySet>(drawn);
+            CriterionValue.DesignFuzzySetByDrawing();
+            CriterionValue.CancelDesigningByDrawing();
+            Assert.Null(drawn);
+        }
+
+        [Fact]
+        public void RotatedOutlineIsTheSameOnEveryRebuild()
+        {
+            // The function image's result strip is drawn rotated; here on a range of 0 to 2.
+            FuzzyPainter painter = new FuzzyPainter(new LinearFuzzyNumber(0.5, 1, 2));
+            painter.Size = new Size(50, 200);
+            painter.Transformation = PainterTransformation.Rotated;
+            PointF[] first = painter.GetPolygon();
+            Assert.Equal(first, painter.GetPolygon());
+        }
     }
 }

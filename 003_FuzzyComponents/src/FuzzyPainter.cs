@@ -28,8 +28,8 @@ namespace FuzzyComponents
         public double MinX;
         public double MaxX;
         /// <summary>
-        /// Top of the membership axis. GetPolygon swaps it with MaxX when Transformation is
-        /// Rotated.
+        /// Top of the membership axis. GetPolygon swaps it with MaxX while it scales a Rotated
+        /// shape.
         /// </summary>
         public double MaxY = 1;
         /// <summary>
@@ -213,7 +213,7 @@ namespace FuzzyComponents
             else if (Transformation == PainterTransformation.Rotated)
             {
                 // Rotating exchanges the axes, so MaxX and MaxY swap to keep the scaling below
-                // matched to the shape. Each call made while Rotated swaps them again.
+                // matched to the shape. They are swapped back once the shape is scaled.
                 shape.Rotate(MaxX, MaxY);
                 tmp = MaxX;
                 MaxX = MaxY;
@@ -226,6 +226,12 @@ namespace FuzzyComponents
 
 
             shape.Scale(Position, Size, Math.Abs(MaxX - MinX), MaxY);
+            if (Transformation == PainterTransformation.Rotated)
+            {
+                tmp = MaxX;
+                MaxX = MaxY;
+                MaxY = tmp;
+            }
 
 
 
